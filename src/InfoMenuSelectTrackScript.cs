@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class InfoMenuSelectTrackScript : MonoBehaviour
+{
+	/// <summary>
+	/// Empty body; the class has no behaviour yet.
+	/// </summary>
+	public virtual void Main ()
+	{
+	}
+}
