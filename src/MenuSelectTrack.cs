@@ -120,6 +120,8 @@ public class MenuSelectTrack : MonoBehaviour
         dlgCredits.gameObject.SetActive(false);
         dlgMusic.gameObject.SetActive(false);
         dlgOptions.gameObject.SetActive(false);
+
+        DialogCookie.SetActive(showCookieDialog());
     }
 
     public void BtnPrivacyPolicy()

@@ -1,0 +1,29 @@
+using System;
+using UnityEngine;
+
+namespace Player
+{
+	/// <summary>
+	/// The part of the game's scene files that code can hold: for each scene the game loads, the
+	/// objects named as the scripts find them, their components and inspector references.
+	/// </summary>
+	public static partial class SceneData
+	{
+		public static void Register()
+		{
+			Scene("MenuSplashScreen", FirstScene);
+			Scene("MenuSelectTrack", MenuSelectTrack);
+			Scene("MenuSelectTrack2", MenuSelectTrack2);
+			Scene("MenuSelectBike", () => { });
+			Scene("MenuPaintBike", () => { });
+			Scene("MenuPaintDriver", () => { });
+			Scene("MenuEngineSound", () => { });
+			for (int track = 0; track <= 13; track++) Scene(track.ToString(), () => { });
+		}
+
+		static void Scene(string name, Action build)
+		{
+			EngineHost.Scenes.Add(new System.Collections.Generic.KeyValuePair<string, Action>(name, build));
+		}
+	}
+}
