@@ -32,7 +32,7 @@ public class BackgroundScript : FirstScript
 	}
 
 	// Use this for initialization
-	public override void Start () 
+	public virtual void Start () 
 	{
 		// This relies on lapTimeManager being assigned in Awake, which Unity runs before Start.
 		biker = lapTimeManager.riderPositions.bikerPosGOCurr.transform;
@@ -50,7 +50,7 @@ public class BackgroundScript : FirstScript
 	}
 
 	// Update is called once per frame
-	public override void Update () 
+	public virtual void Update () 
 	{
 		// While paused, neither the panels nor totalInc change.
 		if(lapTimeManager.touchManager2.paused)
@@ -244,7 +244,7 @@ public class BackgroundScript : FirstScript
 	}
 
 
-	public override void IncBackgroundSpeed()
+	public virtual void IncBackgroundSpeed()
 	{
 		// Drift scales with the bike's speed as a fraction of its top speed. For example, speed 30
 		// of 60 gives 0.25*0.5 = 0.125 units per frame. The step is per frame and does not use

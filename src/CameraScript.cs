@@ -21,7 +21,7 @@ public class CameraScript : FirstScript
             (LapTimeManagerScript)GameObject.Find("LapTimeManager").GetComponent(typeof(LapTimeManagerScript));
     }
 
-    public override void Start()
+    public virtual void Start()
     {
         // A near plane of 5 clips geometry closer than 5 units.
         camera.nearClipPlane = 5f;
@@ -70,7 +70,7 @@ public class CameraScript : FirstScript
             camSettings[chosenTrackInd][5]);
     }
 
-    public override void LateUpdate()
+    public virtual void LateUpdate()
     {
         // LateUpdate runs after the car has moved this frame, so following here avoids a one-frame
         // lag; without a target the camera stays where it is.

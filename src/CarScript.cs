@@ -305,7 +305,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void Start()
+	public virtual void Start()
 	{
 		if(onMenu)
 			return;
@@ -1653,7 +1653,7 @@ public class CarScript : FirstScript
 			engineCutOn = false;		
 	}
 
-	public override void FixedUpdate()
+	public virtual void FixedUpdate()
 	{
 		if(onMenu)
 			return;
@@ -2379,7 +2379,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void DoTailReduceAndDrop()
+	public virtual void DoTailReduceAndDrop()
 	{
 		if(lapTimeManager.bikeTailScript.tailBreakable && !tailIsDropped)
 		{
@@ -2417,7 +2417,7 @@ public class CarScript : FirstScript
 		}		
 	}
 	
-	public override void DoScrapingRimSound()
+	public virtual void DoScrapingRimSound()
 	{
 		if(wheelIsExploded)
 		{
@@ -2455,14 +2455,14 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void StopScrapingRimSound()
+	public virtual void StopScrapingRimSound()
 	{
 		if(scrapeLoopRimAS == null)
 			return;
 		if(scrapeLoopRimAS.isPlaying) scrapeLoopRimAS.Stop();
 	}
 	
-	public override void DoBrakingSound()
+	public virtual void DoBrakingSound()
 	{
 		if(brake && (FrontWheelIsGrounded() || RearWheelIsGrounded()))
 		{
@@ -2491,14 +2491,14 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void StopBrakingSound()
+	public virtual void StopBrakingSound()
 	{
 		if(brakingAS == null)
 			return;
 		if(brakingAS.isPlaying) brakingAS.Stop();
 	}
 	
-	public override void DoBicycleSound()
+	public virtual void DoBicycleSound()
 	{
 		if(bicyclePedallingLoop1AS == null || bicycleFreeLoop1AS == null)
 			return;
@@ -2553,7 +2553,7 @@ public class CarScript : FirstScript
 		}			
 	}
 	
-	public override void StopBicycleSound()
+	public virtual void StopBicycleSound()
 	{
 		if(bicyclePedallingLoop1AS == null || bicycleFreeLoop1AS == null)
 			return;
@@ -2562,7 +2562,7 @@ public class CarScript : FirstScript
 		if(bicycleFreeLoop1AS.isPlaying) bicycleFreeLoop1AS.Stop();
 	}
 	
-	public override void DoReturnToGroundSkidding()
+	public virtual void DoReturnToGroundSkidding()
 	{
 		if(skidLoop3AS == null)
 			return;
@@ -2620,14 +2620,14 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void StopReturnToGroundSkidding()
+	public virtual void StopReturnToGroundSkidding()
 	{
 		if(skidLoop3AS == null)
 			return;
 		if(skidLoop3AS.isPlaying) skidLoop3AS.Stop();
 	}
 	
-	public override void DoStartSkidSound()
+	public virtual void DoStartSkidSound()
 	{
 		if(skidLoop2AS == null)
 			return;
@@ -2680,14 +2680,14 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void StopStartSkidSound()
+	public virtual void StopStartSkidSound()
 	{
 		if(skidLoop2AS == null)
 			return;
 		if(skidLoop2AS.isPlaying) skidLoop2AS.Stop();
 	}
 	
-	public override void DoScrapingSound()
+	public virtual void DoScrapingSound()
 	{
 		if(scrapeLoop1AS == null)
 			return;
@@ -2714,14 +2714,14 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void StopScrapingSound()
+	public virtual void StopScrapingSound()
 	{
 		if(scrapeLoop1AS == null)
 			return;
 		if(scrapeLoop1AS.isPlaying) scrapeLoop1AS.Stop();
 	}
 	
-	public override void DoBurningWheelSound()
+	public virtual void DoBurningWheelSound()
 	{
 		if(skidLoop1AS == null)
 			return;
@@ -2764,18 +2764,18 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void StopBurningWheelSound()
+	public virtual void StopBurningWheelSound()
 	{
 		if(skidLoop1AS == null)
 			return;
 		if(skidLoop1AS.isPlaying) skidLoop1AS.Stop();
 	}
 	
-	public override void doAngularVelocityChanges()
+	public virtual void doAngularVelocityChanges()
 	{
 	}
 	
-	public override void DoDropBikerAndPassenger()
+	public virtual void DoDropBikerAndPassenger()
 	{
 		// A drop in forward speed of more than 10 in a single physics step counts as a crash and
 		// throws the rider off. prevVelocityX is updated at the end of every call, so the
@@ -2871,7 +2871,7 @@ public class CarScript : FirstScript
 		prevVelocityX = velocity.x;
 	}
 	
-	public override void InitRagdolls()
+	public virtual void InitRagdolls()
 	{
 		bikerRagdoll = GameObject.Find("BikerRagdoll");
 		bikerRagdollBody = GameObject.Find("BikerRagdoll/Body");
@@ -2886,7 +2886,7 @@ public class CarScript : FirstScript
 	/// Restores the table values. centerOfMassX comes back here without the 0.1 offset applied in
 	/// Start.
 	/// </summary>
-	public override void SetDefaultSettingsHelper()
+	public virtual void SetDefaultSettingsHelper()
 	{
 		centerOfMassX = carSettings[chosenCarInd][8]; 
 		mainRotatingForce = carSettings[chosenCarInd][3];
@@ -2899,7 +2899,7 @@ public class CarScript : FirstScript
 		angularVelModulator = 1;
 	}
 	
-	public override void doExhaustParticles()
+	public virtual void doExhaustParticles()
 	{
 		if(vehicleType == VehicleType.Bicycle)
 			return;
@@ -2916,7 +2916,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override IEnumerator Jump()
+	public virtual IEnumerator Jump()
 	{
 		if(RearWheelIsGrounded())
 		{
@@ -2936,13 +2936,13 @@ public class CarScript : FirstScript
 		((Component)this).rigidbody.angularDrag = ((float)angularDragDft);
 	}
 	
-	public override float CalculateJumpVerticalSpeed(float targetJumpHeight)
+	public virtual float CalculateJumpVerticalSpeed(float targetJumpHeight)
 	{
 	    // From the jump height and gravity we deduce the upwards speed for the character to reach at the apex.
 	    return Mathf.Sqrt(2 * targetJumpHeight * -Physics.gravity.y);
 	}
 	
-	public override void HoldBikerUp()
+	public virtual void HoldBikerUp()
 	{
 		if(!wheelColliderFront.isGrounded && lapTimeManager.raceStartedForPlayer && !lapTimeManager.raceFinishedForPlayer)
 		{
@@ -2965,7 +2965,7 @@ public class CarScript : FirstScript
 	/// <summary>
 	/// Any one of the six rear colliders touching the ground counts as grounded.
 	/// </summary>
-	public override bool RearWheelIsGrounded()
+	public virtual bool RearWheelIsGrounded()
 	{
 		return wheelColliderRear.isGrounded
 			|| wheelColliderRearHelper1.isGrounded
@@ -2975,7 +2975,7 @@ public class CarScript : FirstScript
 			|| wheelColliderRearHelper5.isGrounded;
 	}
 	
-	public override bool FrontWheelIsGrounded()
+	public virtual bool FrontWheelIsGrounded()
 	{
 		return wheelColliderFront.isGrounded
 			|| wheelColliderFrontHelper1.isGrounded
@@ -2985,7 +2985,7 @@ public class CarScript : FirstScript
 			|| wheelColliderFrontHelper5.isGrounded;
 	}
 	
-	public override void DoWheelie()
+	public virtual void DoWheelie()
 	{
 		NullifyBrakeTorque();		
 		
@@ -3060,7 +3060,7 @@ public class CarScript : FirstScript
 		((Component)this).rigidbody.AddForce(((Component)this).transform.up * 0.5f,ForceMode.Acceleration); //PITAA PYORAN ILMASSA
 	}
 	
-	public override void DoThrottle()
+	public virtual void DoThrottle()
 	{
 		NullifyMotorTorque();
 		
@@ -3167,7 +3167,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void DoBraking()
+	public virtual void DoBraking()
 	{
 		NullifyMotorTorque();
 		
@@ -3661,7 +3661,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void NullifyMotorTorque()
+	public virtual void NullifyMotorTorque()
 	{
 		foreach(WheelCollider wc in wcRearHelperList)
 		{
@@ -3669,7 +3669,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void NullifyBrakeTorque()
+	public virtual void NullifyBrakeTorque()
 	{
 		foreach(WheelCollider wc in wcFrontHelperList)
 		{
@@ -3682,7 +3682,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void NullifyRearWheelBrakeTorque()
+	public virtual void NullifyRearWheelBrakeTorque()
 	{		
 		foreach(WheelCollider wc in wcRearHelperList)
 		{
@@ -3690,7 +3690,7 @@ public class CarScript : FirstScript
 		}		
 	}
 	
-	public override void SlowDown()
+	public virtual void SlowDown()
 	{
 		NullifyMotorTorque();
 		
@@ -3734,7 +3734,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void RestrictTopSpeed()
+	public virtual void RestrictTopSpeed()
 	{
 		if(wheelie)
 		{
@@ -3761,7 +3761,7 @@ public class CarScript : FirstScript
 		velocity = ((Component)this).rigidbody.velocity;
 	}
 	
-	public override void RestrictTopSpeedThrottleAndEngineCut()
+	public virtual void RestrictTopSpeedThrottleAndEngineCut()
 	{
 		if(throttle)
 		{
@@ -3782,7 +3782,7 @@ public class CarScript : FirstScript
 		velocity = ((Component)this).rigidbody.velocity;
 	}
 	
-	public override void RestrictTooFastAccelerations()
+	public virtual void RestrictTooFastAccelerations()
 	{
 		if(!jumping)
 		{		
@@ -3800,7 +3800,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void MotorTorqueWheelie()
+	public virtual void MotorTorqueWheelie()
 	{
         float wheelMotorTrqueWheelieMult = 1f;
 		
@@ -3849,7 +3849,7 @@ public class CarScript : FirstScript
 		}		
 	}
 	
-	public override void SlowdownFreeMode()
+	public virtual void SlowdownFreeMode()
 	{		
 		//REDUCE SPEED FREE MODE
 		if(wheelColliderFront.isGrounded && wheelColliderRear.isGrounded)
@@ -3869,7 +3869,7 @@ public class CarScript : FirstScript
 		}		
 	}
 	
-	public override void SlowdownNormalMode()
+	public virtual void SlowdownNormalMode()
 	{
 		//REDUCE SPEED NORMAL MODE
 		if(wheelColliderFront.isGrounded && wheelColliderRear.isGrounded)
@@ -3879,13 +3879,13 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void StartGame()
+	public virtual void StartGame()
 	{
 		lapTimeManager.raceStartedForPlayer = true;
 		lapTimeManager.startTimeForTimer = Time.timeSinceLevelLoad;
 	}
 	
-	public override void EndGame()
+	public virtual void EndGame()
 	{
 		// Ends the run through a crash. Unlike EndGame2, it also marks that the road was hit.
 		lapTimeManager.touchManager2.HideTrickBtns();
@@ -3895,7 +3895,7 @@ public class CarScript : FirstScript
 		inputEnabled = false;
 	}
 	
-	public override void EndGame2()
+	public virtual void EndGame2()
 	{
 		if(lapTimeManager.touchManager2.wheelieMode == lapTimeManager.touchManager2.wheelieModeFree)
 			return;
@@ -3929,7 +3929,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void doRearWheelBurning()
+	public virtual void doRearWheelBurning()
 	{
 		if(!wheelIsExploded && vehicleType == VehicleType.Motorbike)
 		{
@@ -4058,7 +4058,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void doRearWheelParticlesDust()
+	public virtual void doRearWheelParticlesDust()
 	{
 		float testForceDust1 = 1;
 		if(!wheelColliderRearHelper1.isGrounded)
@@ -4138,7 +4138,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void doRearWheelParticlesDirt()
+	public virtual void doRearWheelParticlesDirt()
 	{
 		float testForceDirt1 = 0.4f;
 
@@ -4233,7 +4233,7 @@ public class CarScript : FirstScript
 		}
 	}
 	
-	public override void doKipinointi()
+	public virtual void doKipinointi()
 	{
 		if(kipinoi)
 		{

@@ -430,7 +430,7 @@ public class DirtParticleWinter : FirstScript
 	public CarScript carScript;
 	public Material matDirtParticleWinter;
 	
-		public override void Start (){
+		public virtual void Start (){
 		// Unlike the collider scripts, this does not check for a menu scene and expects
 		// LapTimeManager to exist.
 		lapTimeManager = GameObject.Find("LapTimeManager").GetComponent(typeof(LapTimeManagerScript)) as LapTimeManagerScript;

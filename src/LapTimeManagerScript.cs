@@ -123,12 +123,12 @@ public class LapTimeManagerScript : FirstScript {
 	/// <summary>
 	/// This keeps the screen awake during the race. OnDisable restores the system setting.
 	/// </summary>
-	public override void OnEnable()
+	public virtual void OnEnable()
 	{
 		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
-	public override void OnDisable()
+	public virtual void OnDisable()
 	{
 		// - set record times for the chosen track
 		if (chosenTrackInd == 0)
@@ -241,7 +241,7 @@ public class LapTimeManagerScript : FirstScript {
 	/// Input is enabled only after the wait. The wait uses scaled time, so at a timescale of 0.96
 	/// the 2 seconds last about 2.08 real seconds.
 	/// </summary>
-	public override IEnumerator Start () {
+	public virtual IEnumerator Start () {
 	// - set the chosen bike and the riders
 	    InitBikeAndRiders ();
 		// - collect garbage
@@ -256,7 +256,7 @@ public class LapTimeManagerScript : FirstScript {
 	/// All four wardrobes are loaded from PlayerPrefs, with missing keys read as 0, but only the
 	/// set matching the saved gender is applied below.
 	/// </summary>
-	public override void InitBikeAndRiders () {
+	public virtual void InitBikeAndRiders () {
 		// - get driver's helmet and nohelmet index
 		chosenHelmetIndDrvMale = PlayerPrefs.GetInt("ChosenHead");		
 		chosenNoHelmetHeadIndDrvMale = PlayerPrefs.GetInt("ChosenNoHelmetHeadInd");
@@ -440,7 +440,7 @@ public class LapTimeManagerScript : FirstScript {
 		} // - end if heads == 2
 	}
 	
-	public override GameObject Instantiate (int _chosenCarInd) {
+	public virtual GameObject Instantiate (int _chosenCarInd) {
 		GameObject chosenCarObj = null;
 		// - instantiate the chosen bike
 		chosenCarObj = ((GameObject)(UnityEngine.Object.Instantiate((ResourceBikePrefabs.Instance.listBikes[_chosenCarInd]))));
@@ -460,7 +460,7 @@ public class LapTimeManagerScript : FirstScript {
 		return chosenCarObj;
 	}
 
-	public override void Update() {
+	public virtual void Update() {
 		// The finish check runs on every fifth frame only. At the target of 20 frames per second
 		// that is four checks a second, so the bike can be past the line by up to a quarter second
 		// of travel when it is caught.
@@ -475,7 +475,7 @@ public class LapTimeManagerScript : FirstScript {
 		}
 	}
   
-   public override void OnApplicationPause(bool pauseStatus) {
+   public virtual void OnApplicationPause(bool pauseStatus) {
 		if (pauseStatus) {
 			// Pausing runs the same save as disabling, so a record set before the app is suspended
 			// is kept and the sleep timeout is given back to the system.
@@ -483,7 +483,7 @@ public class LapTimeManagerScript : FirstScript {
 		} else if (! pauseStatus) { }
 	}
 
-	public override void LoadRaceOverTexture() {
+	public virtual void LoadRaceOverTexture() {
 		// - check for a new record on this track
 		if (! (raceTime <= bestTimeForThisTrack)) {
 			newRecordForThisTrack = raceTime;
@@ -493,7 +493,7 @@ public class LapTimeManagerScript : FirstScript {
 	}
 	
 	// - check if it crossed the finish line distance
-	public override void CheckFinishline() {
+	public virtual void CheckFinishline() {
 		// - when playerCar find finishline turn off his input
 		if (! (carScript.wheelColliderFront.transform.position.x <= arrayOfFinishlineXDist[chosenTrackInd])) {
 			raceFinishedForPlayer = true;
@@ -509,7 +509,7 @@ public class LapTimeManagerScript : FirstScript {
 	/// Input stops here but raceFinishedForPlayer is not set, so a blown engine never reaches
 	/// LoadRaceOverTexture and never records a time.
 	/// </summary>
-	public override void EngineIsBlown() {
+	public virtual void EngineIsBlown() {
 		carScript.inputEnabled = false;
 		touchManager2.HideTrickBtns();
 		touchManager2.ShowTryAgainBtn();
@@ -519,7 +519,7 @@ public class LapTimeManagerScript : FirstScript {
 	/// This shuffles in place from the last element down. Arrays of length 0 or 1 are left
 	/// unchanged.
 	/// </summary>
-	public override void RandomizeBuiltinIntArray(int[] arr) {
+	public virtual void RandomizeBuiltinIntArray(int[] arr) {
 		for (int i=arr.Length-1; i > 0; i--){
 			int r = UnityEngine.Random.Range(0,i);
 			int tmp = arr[i];
@@ -531,7 +531,7 @@ public class LapTimeManagerScript : FirstScript {
 	/// <summary>
 	/// This is the same in-place shuffle as the int version, applied to floats.
 	/// </summary>
-	public override void RandomizeBuiltinFloatArray(float[] arr) {
+	public virtual void RandomizeBuiltinFloatArray(float[] arr) {
 		for (int i=arr.Length-1; i > 0; i--){
 			int r = UnityEngine.Random.Range(0,i);
 			float tmp = arr[i];

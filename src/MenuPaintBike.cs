@@ -2175,11 +2175,10 @@ public class MenuPaintBike : MonoBehaviour
     public virtual void SetTailToDftOrEx1()
     {
         this.bikeTailScript.SetToDftOrEx1();
-        // The tail is restored and set to wear out and drop off. The toggles are hidden until the
-        // tail tab is opened again.
+        // The tail is restored and set breakable. The toggles are hidden until the tail tab is
+        // opened again.
         PlayerPrefs.SetInt("Car" + this.chosenCarInd + "RemoveTail", 0);
-        PlayerPrefs.SetInt("Car" + this.chosenCarInd + "TailCanWearOut", 1);
-        PlayerPrefs.SetInt("Car" + this.chosenCarInd + "TailCanDropOff", 1);
+        PlayerPrefs.SetInt("Car" + this.chosenCarInd + "TailBreakable", 1);
         this.ActivateTailTgls(false);
     }
 

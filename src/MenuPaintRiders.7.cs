@@ -1,14 +1,14 @@
 using System;
 using UnityEngine;
 
-public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
+public partial class MenuPaintRiders : MonoBehaviour {
 
     /// <summary>
     /// Steps the glasses choice back by one for the driver or passenger, using the index for the
     /// current male or female model. Index 0 means no glasses, so the label shows "None" there.
     /// Otherwise the label shows the raw index without adding 1, unlike hair and hat.
     /// </summary>
-    public override void LoadPrevGlasses(int _currentCharacterInd) {
+    public virtual void LoadPrevGlasses(int _currentCharacterInd) {
         if (_currentCharacterInd == _DRIVER) {
             if (chosenDrvMaleOrFemale == _MALE) {
                 chosenNoHelmetGlassesIndDrvMale--;
@@ -91,7 +91,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// Steps the hair choice forward by one, capped at the last variation that the matching hair
     /// menu reports.
     /// </summary>
-    public override void LoadNextHair(int _currentCharacterInd) {
+    public virtual void LoadNextHair(int _currentCharacterInd) {
         if (_currentCharacterInd == _DRIVER) {
             if (chosenDrvMaleOrFemale == _MALE) {
                 chosenNoHelmetHairIndDrvMale++;
@@ -152,7 +152,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// <summary>
     /// Steps the hat choice forward by one, capped the same way as hair.
     /// </summary>
-    public override void LoadNextHat(int _currentCharacterInd) {
+    public virtual void LoadNextHat(int _currentCharacterInd) {
         if (_currentCharacterInd == _DRIVER) {
             if (chosenDrvMaleOrFemale == _MALE) {
                 chosenNoHelmetHatIndDrvMale++;
@@ -210,7 +210,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// <summary>
     /// Steps the glasses choice forward by one, capped at maxVariations - 1.
     /// </summary>
-    public override void LoadNextGlasses(int _currentCharacterInd) {
+    public virtual void LoadNextGlasses(int _currentCharacterInd) {
         if (_currentCharacterInd == _DRIVER) {
             if (chosenDrvMaleOrFemale == _MALE) {
                 chosenNoHelmetGlassesIndDrvMale++;
@@ -269,7 +269,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// <summary>
     /// Resets the colours of the part currently being edited to its defaults.
     /// </summary>
-    public override void BtnOriginal() {
+    public virtual void BtnOriginal() {
         // The part buttons are refreshed before the colours are reset.
         UpdatePartNumberBtns();
 
@@ -354,7 +354,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// Applies the Ex1 colour preset to the part currently being edited. It mirrors BtnOriginal,
     /// including reloading the sliders from the same renderer for each part type.
     /// </summary>
-    public override void BtnEx1() {
+    public virtual void BtnEx1() {
         UpdatePartNumberBtns();
 
         if (currentCharacterInd == _DRIVER) {
@@ -430,7 +430,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// Resets every no-helmet part of one character at once. The sliders are not reloaded here, so
     /// the caller has to do that if they are on screen.
     /// </summary>
-    public override void SetColorsToDftNoHelmetAll(int ind) {
+    public virtual void SetColorsToDftNoHelmetAll(int ind) {
         if (ind == _DRIVER) {
             driverNoHelmetHeadMenu.SetColorsToDft();
             driverNoHelmetHairMenu.SetColorsToDft();
@@ -448,7 +448,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// Applies the Ex1 preset to every no-helmet part of one character. Like the reset above, it
     /// leaves the sliders untouched.
     /// </summary>
-    public override void SetColorsToEx1NoHelmetAll(int ind) {
+    public virtual void SetColorsToEx1NoHelmetAll(int ind) {
         if (ind == _DRIVER) {
             driverNoHelmetHeadMenu.SetColorsToEx1();
 			driverNoHelmetHairMenu.SetColorsToEx1();
@@ -465,7 +465,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// <summary>
     /// Routes the previous arrow to the loader for the selected character and part.
     /// </summary>
-    public override void BtnArrowPrev() {
+    public virtual void BtnArrowPrev() {
         // Preferences are written before switching, so the choice being left is kept.
         UpdateWantedPlayerPrefs();
 
@@ -525,7 +525,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// <summary>
     /// Routes the next arrow in the same way as BtnArrowPrev.
     /// </summary>
-    public override void BtnArrowNext() {
+    public virtual void BtnArrowNext() {
         // This saves the current choice before moving on, as the previous arrow does.
         UpdateWantedPlayerPrefs();
 
@@ -583,7 +583,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// <summary>
     /// Spawns the chosen bike prefab for display and finds the rider and passenger on it.
     /// </summary>
-    public override void InstantiateAndActivate(int chosenCarInd) {
+    public virtual void InstantiateAndActivate(int chosenCarInd) {
         car = (GameObject)Instantiate(ResourceBikePrefabs.Instance.listBikes[chosenCarInd], Vector3.zero, Quaternion.identity);
 		carScript = (CarScript)car.GetComponent(typeof(CarScript));
 
@@ -621,7 +621,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
                                     | RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY;
     }
 
-    public override void BtnInfo() {
+    public virtual void BtnInfo() {
         drawInfoWindow = true;
     }
 
@@ -629,7 +629,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// Returns to bike selection. Preferences are saved before the scene changes so the choices are
     /// not lost.
     /// </summary>
-    public override void BtnBack() {
+    public virtual void BtnBack() {
         drawLoadingWindow = true;
         UpdateWantedPlayerPrefs();
         // A collection is forced before the level load to free what this menu created.
@@ -637,7 +637,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
         Application.LoadLevel("MenuSelectBike");
     }
 
-    public override void BtnNext() {
+    public virtual void BtnNext() {
         drawLoadingWindow = true;
         UpdateWantedPlayerPrefs();
         GC.Collect();
@@ -650,7 +650,7 @@ public partial class MenuPaintRiders : BaseMenuScriptOfflineMP {
     /// Scales the GUI styles to the screen. The unscaled sizes are kept first, and the styles are
     /// then overwritten with the scaled values.
     /// </summary>
-    public override void InitGUIStyleObjects() {
+    public virtual void InitGUIStyleObjects() {
         styleSliderFixedWidth = GUIStyleSlider.fixedWidth;
         styleSliderFixedHeight = GUIStyleSlider.fixedHeight;
         styleHandleFixedWidth = GUIStyleHandle.fixedWidth;

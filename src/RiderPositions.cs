@@ -62,7 +62,7 @@ public class RiderPositions : FirstScript
 	/// and 11, and 12 and 13 are hidden. It needs at least count driver + count passenger + 2
 	/// children, or GetChild throws.
 	/// </summary>
-	public override void InitMenu(CarScript _carScript)
+	public virtual void InitMenu(CarScript _carScript)
 	{
 		GameObject carGO;
 
@@ -120,7 +120,7 @@ public class RiderPositions : FirstScript
 	/// Reads the saved rider choices and builds the pose lists for the current vehicle. carScript
 	/// must be set on the lap time manager before this call.
 	/// </summary>
-	public override void InitTrack(LapTimeManagerScript _lapTimeManager)
+	public virtual void InitTrack(LapTimeManagerScript _lapTimeManager)
 	{
 		lapTimeManager = _lapTimeManager;
 		carScript = lapTimeManager.carScript;
@@ -156,7 +156,7 @@ public class RiderPositions : FirstScript
 	/// a head collider at child 0, a body collider and Rigidbody at child 1, and a no-helmet head
 	/// collider at child 10. A missing name makes Find return null and throws.
 	/// </summary>
-	public override void InitBicyclePosInTrack()
+	public virtual void InitBicyclePosInTrack()
 	{
 		countDriverPosBicycle = 7;
 		countPassengerPosBicycle = 2;
@@ -340,7 +340,7 @@ public class RiderPositions : FirstScript
 	/// Same layout as the bicycle, but with BikerPos0 to BikerPos8 and PassengerPos0 to
 	/// PassengerPos2.
 	/// </summary>
-	public override void InitMotorbikePosInTrack()
+	public virtual void InitMotorbikePosInTrack()
 	{
 		countDriverPosMotorbike = 9;
 		countPassengerPosMotorbike = 3;
@@ -550,7 +550,7 @@ public class RiderPositions : FirstScript
 	/// Switches the driver pose when heads is 1, or the passenger pose when heads is 2. _ind is the
 	/// pressed button: 1 or 2 for the driver, 1 for the passenger.
 	/// </summary>
-	public override void UpdateBicyclePos(int _ind)
+	public virtual void UpdateBicyclePos(int _ind)
 	{
 		// The driver's renderers for the old pose are switched off before the index changes,
 		// because DisablePosRend takes the index that is still current. Reordering this would
@@ -931,7 +931,7 @@ public class RiderPositions : FirstScript
 	/// <summary>
 	/// The motorbike version of the pose switch, with nine driver poses and three passenger poses.
 	/// </summary>
-	public override void UpdateMotorbikePos(int _ind)
+	public virtual void UpdateMotorbikePos(int _ind)
 	{
 		if (heads == 1)
 		{
@@ -1347,7 +1347,7 @@ public class RiderPositions : FirstScript
 	/// <summary>
 	/// Dispatches on vehicle type. Any other type leaves poses unchanged.
 	/// </summary>
-	public override void UpdateBikerPosition(int _ind)
+	public virtual void UpdateBikerPosition(int _ind)
 	{
 		if (carScript.vehicleType == VehicleType.Bicycle)
 			UpdateBicyclePos(_ind);

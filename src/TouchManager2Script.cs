@@ -141,7 +141,7 @@ public class TouchManager2Script : FirstScript
         ScaleGUITextures(); // Scale GUI textures to the screen resolution after the initialization of ALL variables
     }
 
-    public override void Start()
+    public virtual void Start()
     {
         enginePreviewerJS = GameObject.Find("Engine Previewer js").GetComponent(typeof (EnginePreviewerJS)) as EnginePreviewerJS;
         carScript = lapTimeManager.carScript;
@@ -194,7 +194,7 @@ public class TouchManager2Script : FirstScript
 
     // BUTTONS INIT
 
-    public override void InitBtns()
+    public virtual void InitBtns()
     {
         if (frontLightTurnedOn)
             btnFrontLight.image.sprite = spriteBtnFrontLightOn;
@@ -280,25 +280,25 @@ public class TouchManager2Script : FirstScript
             btnFrontLight.gameObject.SetActive(false);
     }
 
-    public override void HideTrickBtns()
+    public virtual void HideTrickBtns()
     {
         btnTrick1.gameObject.SetActive(false);
         btnTrick2.gameObject.SetActive(false);
     }
 
-    public override void ShowTryAgainBtn()
+    public virtual void ShowTryAgainBtn()
     {
         // This only switches the button on; it never hides it.
         if (!btnTryAgain.gameObject.activeInHierarchy)
             btnTryAgain.gameObject.SetActive(true);
     }
 
-    public override void InitGaugeSpeed()
+    public virtual void InitGaugeSpeed()
     {
         gtGaugeSpeed.gameObject.SetActive(false);
     }
 
-    public override void ShowGaugeSpeed()
+    public virtual void ShowGaugeSpeed()
     {
         // The gauge appears only when the player has it enabled. Once shown, OnGUI draws the
         // needle every frame.
@@ -312,7 +312,7 @@ public class TouchManager2Script : FirstScript
     // INPUT
 
     // Called by the TurnFrontLightONOFFBtn
-    public override void BtnFrontLight()
+    public virtual void BtnFrontLight()
     {
         // The sprite follows the headlight's actual state rather than a stored flag, so this
         // toggle stays in step with the headlight.
@@ -329,7 +329,7 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnEngineCut
-    public override void BtnEngineCutClicked()
+    public virtual void BtnEngineCutClicked()
     {
         // The engine-cut choice is saved straight away, so it carries over to the next race.
         if (engineCutOn)
@@ -347,7 +347,7 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnWheelie
-    public override void BtnWheeliePressed()
+    public virtual void BtnWheeliePressed()
     {
         btnWheelieTouched = true;
 
@@ -375,7 +375,7 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnWheelie
-    public override void BtnWheelieUnPressed()
+    public virtual void BtnWheelieUnPressed()
     {
         btnWheelieTouched = false;
     }
@@ -384,18 +384,18 @@ public class TouchManager2Script : FirstScript
     /// Enter and Exit track a finger sliding onto or off the button, so holding stays correct
     /// without lifting.
     /// </summary>
-    public override void BtnWheelieEnter()
+    public virtual void BtnWheelieEnter()
     {
         btnWheelieTouched = true;
     }
 
-    public override void BtnWheelieExit()
+    public virtual void BtnWheelieExit()
     {
         btnWheelieTouched = false;
     }
 
     // Called by the btnThrottle
-    public override void BtnThrottlePressed()
+    public virtual void BtnThrottlePressed()
     {
         btnThrottleTouched = true;
 
@@ -424,7 +424,7 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnThrottle
-    public override void BtnThrottleUnPressed()
+    public virtual void BtnThrottleUnPressed()
     {
         btnThrottleTouched = false;
     }
@@ -432,18 +432,18 @@ public class TouchManager2Script : FirstScript
     /// <summary>
     /// Sliding onto the throttle counts as pressing it; sliding off releases it.
     /// </summary>
-    public override void BtnThrottleEnter()
+    public virtual void BtnThrottleEnter()
     {
         btnThrottleTouched = true;
     }
 
-    public override void BtnThrottleExit()
+    public virtual void BtnThrottleExit()
     {
         btnThrottleTouched = false;
     }
 
     // Called by the btnCorteDeGiro
-    public override void BtnCorteDeGiroPressed()
+    public virtual void BtnCorteDeGiroPressed()
     {
         // A press counts only while the car accepts input. Release always clears the flag, so it
         // cannot stay stuck on.
@@ -452,25 +452,25 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnCorteDeGiro
-    public override void BtnCorteDeGiroUnPressed()
+    public virtual void BtnCorteDeGiroUnPressed()
     {
         btnCorteDeGiroTouched = false;
     }
 
-    public override void BtnCorteDeGiroEnter()
+    public virtual void BtnCorteDeGiroEnter()
     {
         if (lapTimeManager.carScript.inputEnabled)
             btnCorteDeGiroTouched = true;
     }
 
-    public override void BtnCorteDeGiroExit()
+    public virtual void BtnCorteDeGiroExit()
     {
         btnCorteDeGiroTouched = false;
     }
 
     // GAME
 
-    public override void Update()
+    public virtual void Update()
     { // Atualiza o tempo da corrida
         if (lapTimeManager.raceStartedForPlayer && !lapTimeManager.raceFinishedForPlayer)
         {
@@ -496,7 +496,7 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnNormal
-    public override void BtnNormalClicked()
+    public virtual void BtnNormalClicked()
     {
         // Picking either mode hides both mode buttons and shows the gauge. Switching mode also
         // resets the timer digits and the buttons for that mode.
@@ -524,7 +524,7 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnFree
-    public override void BtnFreeClicked()
+    public virtual void BtnFreeClicked()
     {
         wheelieModeIsSelected = true;
 
@@ -556,43 +556,43 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnJump
-    public override void BtnJumpPressed()
+    public virtual void BtnJumpPressed()
     {
         btnJumpTouched = true;
     }
 
     // Called by the btnJump
-    public override void BtnJumpUnPressed()
+    public virtual void BtnJumpUnPressed()
     {
         btnJumpTouched = false;
     }
 
     // Called by the btnBrake
-    public override void BtnBrakePressed()
+    public virtual void BtnBrakePressed()
     {
         btnBrakeTouched = true;
     }
 
     // Called by the btnBrake
-    public override void BtnBrakeUnPressed()
+    public virtual void BtnBrakeUnPressed()
     {
         btnBrakeTouched = false;
     }
 
     // Called by the btnTrick1
-    public override void BtnTrick1Pressed()
+    public virtual void BtnTrick1Pressed()
     {
         lapTimeManager.riderPositions.UpdateBikerPosition(1);
     }
 
     // Called by the btnTrick2
-    public override void BtnTrick2Pressed()
+    public virtual void BtnTrick2Pressed()
     {
         lapTimeManager.riderPositions.UpdateBikerPosition(2);
     }
 
     // Called by the btnTryAgain
-    public override void BtnTryAgainClicked()
+    public virtual void BtnTryAgainClicked()
     {
         LoadingScreen.Show();
         // Reloading the current level restarts the race with all scene state reset.
@@ -600,7 +600,7 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnMusic
-    public override void BtnMusicClicked()
+    public virtual void BtnMusicClicked()
     {
         if (music)
         {
@@ -617,7 +617,7 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnPause
-    public override void BtnPauseClicked()
+    public virtual void BtnPauseClicked()
     {
         if (!paused)
         { // Pause
@@ -662,20 +662,20 @@ public class TouchManager2Script : FirstScript
     }
 
     // Called by the btnBack
-    public override void BtnBackClicked()
+    public virtual void BtnBackClicked()
     {
         LoadingScreen.Show();
         Application.LoadLevel("MenuSelectBike");
     }
 
     // Called by the btnRate
-    public override void BtnRateClicked()
+    public virtual void BtnRateClicked()
     {
         InterstitialAndRating.RateTheGame();
     }
 
     // Called by the btnSfx
-    public override void BtnSfxClicked()
+    public virtual void BtnSfxClicked()
     {
         if (sfx)
         {
@@ -693,7 +693,7 @@ public class TouchManager2Script : FirstScript
 
     // METHODS
 
-    public override void OnGUI()
+    public virtual void OnGUI()
     {
         if (gaugeSpeedVisibleGUI)
         {
@@ -773,7 +773,7 @@ public class TouchManager2Script : FirstScript
         }
     }
 
-    public override void InitBestTime()
+    public virtual void InitBestTime()
     {
         bestTime = lapTimeManager.bestTimeForThisTrack;
 
@@ -824,7 +824,7 @@ public class TouchManager2Script : FirstScript
         listOfBOneTenthsOfSeconds[bOneTenthsOfSeconds].enabled = true;
     }
 
-    public override void UpdateRaceTimeDigits()
+    public virtual void UpdateRaceTimeDigits()
     {
         // Race time is derived from level time, so it keeps counting across a pause only while
         // Time.timeScale is above zero. For 754.3 s, minutes is 12 (tens 1, ones 2), seconds is 34
@@ -901,7 +901,7 @@ public class TouchManager2Script : FirstScript
         }
     }
 
-    public override void ChangeRaceTimeDigitsToX()
+    public virtual void ChangeRaceTimeDigitsToX()
     {
         foreach (Image img in listOfRTensOfMinutes)
             img.enabled = false;
@@ -922,7 +922,7 @@ public class TouchManager2Script : FirstScript
         listOfROneTenthsOfSeconds[10].enabled = true;
     }
 
-    public override void ChangeRaceTimeDigitsToZero()
+    public virtual void ChangeRaceTimeDigitsToZero()
     {
         foreach (Image img in listOfRTensOfMinutes)
             img.enabled = false;
@@ -943,19 +943,19 @@ public class TouchManager2Script : FirstScript
         listOfROneTenthsOfSeconds[0].enabled = true;
     }
 
-    public override void OnDisable()
+    public virtual void OnDisable()
     {
         // Saving on disable also covers leaving the scene by reload or by going back to the menu.
         UpdatePrefs();
     }
 
-    public override void UpdatePrefs()
+    public virtual void UpdatePrefs()
     {
         PlayerPrefs.SetInt("WheelieMode", wheelieMode);
     }
 
     // Scale GUI textures to the screen resolution
-    public override void ScaleGUITextures()
+    public virtual void ScaleGUITextures()
     {
         const float referenceScreenWidth = 800f;
         var scaleW = Screen.width / referenceScreenWidth;

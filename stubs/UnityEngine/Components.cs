@@ -12,6 +12,7 @@ namespace UnityEngine
 	{
 		public bool enabled = true;
 		public int sortingOrder;
+		public string sortingLayerName = "Default";
 	}
 
 	public sealed class SpriteRenderer : Renderer
@@ -26,6 +27,7 @@ namespace UnityEngine
 		public float volume = 1;
 		public float pitch = 1;
 		public bool loop;
+		public float time;
 		public bool isPlaying { get; private set; }
 
 		/// <summary>One-shot sounds played, newest last.</summary>
@@ -38,5 +40,7 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 
 		public void PlayOneShot(AudioClip sound) { oneShots.Add(sound ? sound.name : "none"); }
+
+		public void PlayOneShot(AudioClip sound, float volumeScale) { PlayOneShot(sound); }
 	}
 }

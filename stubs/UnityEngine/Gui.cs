@@ -6,7 +6,10 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public class Texture : Object { }
+	public class Texture : Object
+	{
+		public int width, height;
+	}
 
 	public class Texture2D : Texture { }
 
@@ -43,11 +46,21 @@ namespace UnityEngine
 
 		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { DrawTexture(position, image); }
 
+		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { DrawTexture(position, image); }
+
+		public static int depth { get; set; }
+
+		public static void Box(Rect position, Texture image) { Record("box " + (image ? image.name : "none"), position); }
+
 		public static void Label(Rect position, string text, GUIStyle style) { Record("label \"" + text + "\"", position); }
 
-		public static bool Button(Rect position, Texture image, GUIStyle style)
+		public static bool Button(Rect position, Texture image, GUIStyle style) { return Button(position, "button " + (image ? image.name : "none")); }
+
+		public static bool Button(Rect position, string text, GUIStyle style) { return Button(position, "button \"" + text + "\""); }
+
+		static bool Button(Rect position, string what)
 		{
-			Record("button " + (image ? image.name : "none"), position);
+			Record(what, position);
 			return Input.MouseReleased && position.Contains(Mouse);
 		}
 

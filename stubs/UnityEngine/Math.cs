@@ -180,6 +180,8 @@ namespace UnityEngine
 
 		public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
 
+		public static float Clamp01(float value) { return Clamp(value, 0, 1); }
+
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp(t, 0, 1); }
 
 		public static float Abs(float f) { return Math.Abs(f); }

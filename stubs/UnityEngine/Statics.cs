@@ -270,11 +270,13 @@ namespace UnityEngine
 
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 
-		public static T[] LoadAll<T>(string path) where T : Object
+		public static Object[] LoadAll(string path, Type type)
 		{
 			FolderSizes.TryGetValue(path, out int count);
-			return Enumerable.Range(0, count).Select(i => Load<T>(path + "/" + i)).ToArray();
+			return Enumerable.Range(0, count).Select(i => Load(path + "/" + i, type)).ToArray();
 		}
+
+		public static T[] LoadAll<T>(string path) where T : Object { return LoadAll(path, typeof(T)).Cast<T>().ToArray(); }
 	}
 
 	public static class AudioListener

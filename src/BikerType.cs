@@ -1,0 +1,5 @@
+public enum BikerType
+{
+	Driver,
+	Passenger
+}

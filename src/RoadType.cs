@@ -1,0 +1,5 @@
+public enum RoadType
+{
+	Sand,
+	Tarmac
+}

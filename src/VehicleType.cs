@@ -1,0 +1,5 @@
+public enum VehicleType
+{
+	Bicycle,
+	Motorbike
+}
