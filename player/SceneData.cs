@@ -17,7 +17,7 @@ namespace Player
 			Scene("MenuSelectBike", () => { });
 			Scene("MenuPaintBike", () => { });
 			Scene("MenuPaintDriver", () => { });
-			Scene("MenuEngineSound", () => { });
+			Scene("MenuEngineSound", MenuEngineSound);
 			for (int track = 0; track <= 13; track++) Scene(track.ToString(), () => { });
 		}
 

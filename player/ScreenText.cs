@@ -22,6 +22,7 @@ namespace Player
 			{ typeof(GUITexture), c => ((GUITexture)c).enabled ? "gui texture " + Name(((GUITexture)c).texture) : null },
 			{ typeof(GUIText), c => ((GUIText)c).enabled ? "gui text \"" + ((GUIText)c).text + "\"" : null },
 			{ typeof(AudioSource), c => Sound((AudioSource)c) },
+			{ typeof(EnginePreviewer), c => Engine((EnginePreviewer)c) },
 		};
 
 		public static string Name(UnityEngine.Object asset) { return asset ? asset.name : "none"; }
@@ -35,6 +36,12 @@ namespace Player
 			string last = a.oneShots.Count > 0 ? "played " + a.oneShots[a.oneShots.Count - 1] : null;
 			string playing = a.isPlaying ? "playing " + Name(a.clip) + " volume " + Number(a.volume) + (a.pitch != 1 ? " pitch " + Number(a.pitch) : "") : null;
 			return playing == null ? last : last == null ? playing : playing + "; " + last;
+		}
+
+		static string Engine(EnginePreviewer e)
+		{
+			if (e.running.Count == 0) return null;
+			return "engine " + string.Join(", ", e.running.Select(s => s.Key + " rpm " + Number(s.Value.rpm) + " load " + Number(s.Value.load) + " volume " + Number(s.Value.volume)));
 		}
 
 		public static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }

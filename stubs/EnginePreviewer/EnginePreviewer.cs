@@ -13,9 +13,12 @@ public class EnginePreviewer : MonoBehaviour
 	/// <summary>The running sounds by event name.</summary>
 	public readonly Dictionary<string, Sound> running = new Dictionary<string, Sound>();
 
+	/// <summary>The volume set for each event: a volume set before the sound starts is kept (the race mutes it so).</summary>
+	readonly Dictionary<string, float> volumes = new Dictionary<string, float>();
+
 	public void StartEngine(string eventName, float rpm, float load)
 	{
-		running[eventName] = new Sound { rpm = rpm, load = load };
+		running[eventName] = new Sound { rpm = rpm, load = load, volume = volumes.TryGetValue(eventName, out float volume) ? volume : 1 };
 	}
 
 	public void StopEngine(string eventName) { running.Remove(eventName); }
@@ -24,9 +27,9 @@ public class EnginePreviewer : MonoBehaviour
 
 	public void SetLoad(string eventName, float load) { Get(eventName).load = load; }
 
-	public void SetVolume(string eventName, float volume) { Get(eventName).volume = volume; }
+	public void SetVolume(string eventName, float volume) { volumes[eventName] = Get(eventName).volume = volume; }
 
-	/// <summary>Like the plug-in, a sound not started answers with no effect.</summary>
+	/// <summary>Like the plug-in, rpm and load set on a sound not started have no effect.</summary>
 	Sound Get(string eventName)
 	{
 		return running.TryGetValue(eventName, out Sound sound) ? sound : new Sound();

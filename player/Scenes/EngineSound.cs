@@ -1,0 +1,45 @@
+using UnityEngine;
+using UnityEngine.UI;
+using static Player.SceneKit;
+
+namespace Player
+{
+	public static partial class SceneData
+	{
+		/// <summary>The engine sound menu: the sound's name and number, the rev gauge and slider, the preview engine.</summary>
+		static void MenuEngineSound()
+		{
+			MenuEngineSound menu = Add<MenuEngineSound>("MenuEngineSound");
+			GameObject previewer = Obj("EnginePreviewer");
+			menu.enginePreviewerMenuJS = previewer.AddComponent<EnginePreviewerMenuJS>();
+			menu.enginePreviewerMenuJS.menuEngineSound = menu;
+			menu.enginePreviewerMenuJS.engine = previewer.AddComponent<EnginePreviewer>();
+			// Sizes on the 800x480 screen the menu was laid out for; Start scales them.
+			menu.GUIStyleSlider = new GUIStyle { fixedWidth = 470, fixedHeight = 40 };
+			menu.GUIStyleHandle = new GUIStyle { fixedWidth = 40, fixedHeight = 40 };
+			menu.listAllGts.Add(GuiTexture("GtBackground", new Rect(0, 0, 800, 480)));
+			menu.listAllGts.Add(GuiTexture("GtGauge", new Rect(272, 112, 256, 256)));
+			Fill(menu);
+			// What the inspector wires: each button's click calls the menu's handler.
+			Btn("BtnBack").onClick.AddListener(on => menu.BtnBack());
+			Btn("BtnNext").onClick.AddListener(on => menu.BtnNext());
+			Btn("BtnUp").onClick.AddListener(on => menu.BtnUp());
+			Btn("BtnDown").onClick.AddListener(on => menu.BtnDown());
+		}
+
+		static Button Btn(string name)
+		{
+			Button button = Add<Button>(name);
+			button.gameObject.AddComponent<Image>().sprite = Asset<Sprite>(name);
+			return button;
+		}
+
+		static GUITexture GuiTexture(string name, Rect pixelInset)
+		{
+			GUITexture texture = Add<GUITexture>(name);
+			texture.texture = Asset<Texture2D>(name);
+			texture.pixelInset = pixelInset;
+			return texture;
+		}
+	}
+}
