@@ -19,6 +19,16 @@ namespace Player
 			Scene("MenuPaintDriver", () => { });
 			Scene("MenuEngineSound", () => { });
 			for (int track = 0; track <= 13; track++) Scene(track.ToString(), () => { });
+			Scene("MenuBuildBike", MenuBuildBike);
+			Scene("PreSelectLevelScript", PreSelectLevelScript);
+			Scene("TouchInputScript", TouchInputScript);
+			Scene("FramesPerSecond", FramesPerSecond);
+			Scene("EmptySceneScript", EmptySceneScript);
+			Scene("DriverBodyMenu", DriverBodyMenu);
+			Scene("PassengerBodyMenu", PassengerBodyMenu);
+			Scene("DriverBodyTrack", DriverBodyTrack);
+			Scene("PassengerBodyTrack", PassengerBodyTrack);
+			Scene("HairDriverMenuScript", HairDriverMenuScript);
 		}
 
 		static void Scene(string name, Action build)

@@ -73,20 +73,20 @@ float buttonXPos = 0.555f;
 
 
 if (GUI.Button(new Rect(sw * buttonXPos, sh * 0.31f, sw * buttonWidth, sh * buttonHeight), string.Empty, StyleButtonLevels)) {
-if (PlayerPrefs.GetInt("SFX", 1) != 0 && !ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
+if (PlayerPrefs.GetInt("SfxOn", 1) != 0 && !ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 LoadingScreenOn = true;
 Application.LoadLevel("SelectLevel");
 }
 
 
 if (GUI.Button(new Rect(sw * buttonXPos, sh * 0.43f, sw * buttonWidth, sh * buttonHeight), string.Empty, StyleButtonOptions)) {
-if (PlayerPrefs.GetInt("SFX", 1) != 0 && !ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
+if (PlayerPrefs.GetInt("SfxOn", 1) != 0 && !ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 Application.LoadLevel("Options");
 }
 
 
 if (GUI.Button(new Rect(sw * buttonXPos, sh * 0.55f, sw * buttonWidth, sh * buttonHeight), string.Empty, StyleButtonBack)) {
-if (PlayerPrefs.GetInt("SFX", 1) != 0 && !ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
+if (PlayerPrefs.GetInt("SfxOn", 1) != 0 && !ClickSoundAudioSource.isPlaying) ClickSoundAudioSource.Play();
 Application.LoadLevel("Main");
 }
 

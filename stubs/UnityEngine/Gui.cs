@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's immediate-mode GUI and legacy GUI elements: GUI.Button is true on
-// a click released inside its rect, GUI.HorizontalSlider takes the value under a mouse held inside
-// its rect, and what is drawn is recorded for the frame. GUITexture.HitTest tests a screen point
-// against its pixel inset. Nothing is rendered.
+// a click released (or, as on a phone, a touch ended) inside its rect, GUI.HorizontalSlider takes
+// the value under a mouse held inside its rect, and what is drawn is recorded for the frame.
+// GUITexture.HitTest tests a screen point against its pixel inset. Nothing is rendered.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -61,7 +61,8 @@ namespace UnityEngine
 		static bool Button(Rect position, string what)
 		{
 			Record(what, position);
-			return Input.MouseReleased && position.Contains(Mouse);
+			return Input.MouseReleased && position.Contains(Mouse)
+				|| System.Array.Exists(Input.touches, t => t.phase == TouchPhase.Ended && position.Contains(new Vector2(t.position.x, Screen.height - t.position.y)));
 		}
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue, GUIStyle slider, GUIStyle thumb)
