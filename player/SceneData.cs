@@ -14,7 +14,7 @@ namespace Player
 			Scene("MenuSplashScreen", FirstScene);
 			Scene("MenuSelectTrack", MenuSelectTrack);
 			Scene("MenuSelectTrack2", MenuSelectTrack2);
-			Scene("MenuSelectBike", () => { });
+			Scene("MenuSelectBike", MenuSelectBike);
 			Scene("MenuPaintBike", () => { });
 			Scene("MenuPaintDriver", () => { });
 			Scene("MenuEngineSound", () => { });

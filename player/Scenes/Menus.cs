@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using static Player.SceneKit;
@@ -17,6 +19,61 @@ namespace Player
 			LoadingScreen loading = Add<LoadingScreen>("LoadingScreen");
 			Add<Image>("ImgLoadingScreen", loading.transform).sprite = Asset<Sprite>("ImgLoadingScreen");
 			Add<InterstitialAndRating>("InterstitialAndRating");
+			Add<ResourceBikePrefabs>("ResourceBikePrefabs").listBikes = Enumerable.Range(0, 44)
+				.Select(i => BikePrefab.Build("Bike" + i, i == 28 || i == 29 || i == 33 ? VehicleType.Bicycle : VehicleType.Motorbike)).ToList();
+			ResourceBikeWheelType wheels = Add<ResourceBikeWheelType>("ResourceBikeWheelType");
+			// Each wheel style has the two variants (offroad, street) its table and the wheel-type toggles pick.
+			for (int style = 0; style < 10; style++)
+				typeof(ResourceBikeWheelType).GetField("listWheel" + style).SetValue(wheels, Sprites("Wheel" + style + "_", 2));
+			RiderSprites(Add<ResourceSprites>("ResourceSprites"), "Male", 8);
+			RiderSprites(Add<ResourceSpritesRiderFemale>("ResourceSpritesRiderFemale"), "Female", 6);
+		}
+
+		static List<Sprite> Sprites(string name, int count)
+		{
+			return Enumerable.Range(0, count).Select(i => Asset<Sprite>(name + i)).ToList();
+		}
+
+		/// <summary>One sprite list per style, with that style's count of sprites, e.g. MaleHelmet2_3 for helmet 2's fourth sprite.</summary>
+		static List<List<Sprite>> Styles(string name, params int[] counts)
+		{
+			return counts.Select((count, style) => Sprites(name + style + "_", count)).ToList();
+		}
+
+		/// <summary>
+		/// A rider's sprites in the counts the rider menus index: five helmets of seven sprites, one bare head with its shadow,
+		/// the hairs, six hats (three parts and a shadow), two glasses, four upper and five lower bodies (their colourable
+		/// sprites, a shadow and a static layer each), bare legs, four socks and five shoes.
+		/// </summary>
+		static void RiderSprites(Component resource, string sex, int hairs)
+		{
+			void Set(string field, object value) { resource.GetType().GetField(field.Replace("Male", sex)).SetValue(resource, value); }
+			Set("listSpritesMaleHelmets", Styles(sex + "Helmet", 7, 7, 7, 7, 7));
+			Set("listSpritesMaleNoHelmetHeads", Styles(sex + "Head", 2));
+			Set("listSpritesMaleNoHelmetHairs", Styles(sex + "Hair", Enumerable.Repeat(1, hairs).ToArray()));
+			Set("listSpritesMaleNoHelmetHats", Styles(sex + "Hat", 4, 4, 4, 4, 4, 4));
+			Set("listSpritesMaleNoHelmetGlasses", Styles(sex + "Glasses", 1, 1));
+			Set("listSpritesBodyUpperMaleArms", Styles(sex + "Arm", 1, 2, 1, 1));
+			Set("listSpritesBodyUpperMaleBodies", Styles(sex + "Body", 2, 1, 2, 3));
+			Set("listSpritesBodyUpperMaleForeArms", Styles(sex + "ForeArm", 1, 1, 2, 1));
+			foreach (string part in new[] { "Body", "Arm", "ForeArm" })
+			{
+				Set("listSpritesBodyUpperMale" + part + "Shadows", Sprites(sex + part + "Shadow", 4));
+				Set("listSpritesBodyUpperMale" + part + "Statics", Sprites(sex + part + "Static", 4));
+			}
+			Set("listSpritesBodyLowerMaleShins", Styles(sex + "Shin", 2, 1, 1, 1, 0));
+			Set("listSpritesBodyLowerMaleThighs", Styles(sex + "Thigh", 2, 1, 1, 2, 2));
+			foreach (string part in new[] { "Shin", "Thigh" })
+			{
+				Set("listSpritesBodyLowerMale" + part + "Shadows", Sprites(sex + part + "Shadow", 5));
+				Set("listSpritesBodyLowerMale" + part + "Statics", Sprites(sex + part + "Static", 5));
+				Set("spriteBare" + part, Asset<Sprite>(sex + "Bare" + part));
+				Set("spriteBare" + part + "Shadow", Asset<Sprite>(sex + "Bare" + part + "Shadow"));
+			}
+			Set("listSpritesBodySocksMale", Sprites(sex + "Socks", 4));
+			Set("listSpritesBodyShoesMale", Styles(sex + "Shoe", 1, 1, 1, 1, 1));
+			Set("listSpritesBodyShoesMaleShadows", Sprites(sex + "ShoeShadow", 5));
+			Set("listSpritesBodyShoesMaleStatics", Sprites(sex + "ShoeStatic", 5));
 		}
 
 		static Toggle Toggle(string name, Transform dialog, ToggleGroup group = null)
@@ -73,6 +130,31 @@ namespace Player
 					button.gameObject.AddComponent<Image>().sprite = Asset<Sprite>(button.name);
 				else if (field.GetValue(menu) is Image flag && field.Name.StartsWith("imgFlag"))
 					flag.sprite = Asset<Sprite>("Flag");
+		}
+
+		/// <summary>The chosen bike with its riders, the five bike scripts, the eighteen rider menus and the track options.</summary>
+		static void MenuSelectBike()
+		{
+			// MenuSelectBike.Awake finds each of these by its class name.
+			foreach (Type script in new[] { typeof(BikeColorScript), typeof(BikeSettingsScript), typeof(BikeTailScript), typeof(BikeMirrorScript), typeof(BikeHeadlightScript),
+				typeof(DriverHelmetMenu), typeof(DriverNoHelmetHeadMenu), typeof(DriverNoHelmetHairMenu), typeof(DriverNoHelmetHatMenu), typeof(DriverNoHelmetGlassesMenu),
+				typeof(DriverBodyUpperMenu), typeof(DriverBodyLowerMenu), typeof(DriverBodySocksMenu), typeof(DriverBodyShoesMenu),
+				typeof(PassengerHelmetMenu), typeof(PassengerNoHelmetHeadMenu), typeof(PassengerNoHelmetHairMenu), typeof(PassengerNoHelmetHatMenu), typeof(PassengerNoHelmetGlassesMenu),
+				typeof(PassengerBodyUpperMenu), typeof(PassengerBodyLowerMenu), typeof(PassengerBodySocksMenu), typeof(PassengerBodyShoesMenu), typeof(RiderPositions) })
+				Obj(script.Name).AddComponent(script);
+			MenuSelectBike menu = Add<MenuSelectBike>("MenuSelectBike");
+			menu.activeCar = Obj("activeCar");
+			menu.txtBikeInd = Add<Text>("txtBikeInd");
+			menu.spriteOneHead = Asset<Sprite>("spriteOneHead");
+			menu.spriteTwoHead = Asset<Sprite>("spriteTwoHead");
+			menu.btnHeads = Add<Button>("btnHeads");
+			menu.btnHeads.gameObject.AddComponent<Image>();
+			menu.dlgTrackOptions = Dialog("dlgTrackOptions");
+			ToggleGroup dayOrNight = menu.dlgTrackOptions.gameObject.AddComponent<ToggleGroup>();
+			menu.toggleDay = Toggle("toggleDay", menu.dlgTrackOptions.transform, dayOrNight);
+			menu.toggleNight = Toggle("toggleNight", menu.dlgTrackOptions.transform, dayOrNight);
+			menu.toggleRemoveObstacles = Toggle("toggleRemoveObstacles", menu.dlgTrackOptions.transform);
+			menu.toggleNight.isOn = menu.toggleRemoveObstacles.isOn = false;
 		}
 
 		static Image Dialog(string name)
