@@ -16,7 +16,7 @@ namespace Player
 			Scene("MenuSelectTrack2", MenuSelectTrack2);
 			Scene("MenuSelectBike", MenuSelectBike);
 			Scene("MenuPaintBike", () => { });
-			Scene("MenuPaintDriver", () => { });
+			Scene("MenuPaintDriver", MenuPaintDriver);
 			Scene("MenuEngineSound", MenuEngineSound);
 			for (int track = 0; track <= 13; track++) Scene(track.ToString(), () => { });
 			Scene("MenuBuildBike", MenuBuildBike);

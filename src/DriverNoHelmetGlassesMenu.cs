@@ -208,9 +208,6 @@ public class DriverNoHelmetGlassesMenu : MonoBehaviour
 				 PlayerPrefs.SetFloat("Female" + "NoHelmet" + "GlassesInd" + _chosenNoHelmetGlassesInd + "PartInd" + i + "ColorComp:" + "b", listRends[i].color.b);
 			}
 		}
-		// The male key is written on every call, including female saves. The female choice is
-		// stored under its own key as well.
-		PlayerPrefs.SetInt("ChosenNoHelmetGlassesInd", _chosenNoHelmetGlassesInd);
 		if(_maleOrFemale == 0)
 		{
 			 PlayerPrefs.SetInt("ChosenNoHelmetGlassesInd", _chosenNoHelmetGlassesInd);
