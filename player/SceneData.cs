@@ -15,7 +15,7 @@ namespace Player
 			Scene("MenuSelectTrack", MenuSelectTrack);
 			Scene("MenuSelectTrack2", MenuSelectTrack2);
 			Scene("MenuSelectBike", MenuSelectBike);
-			Scene("MenuPaintBike", () => { });
+			Scene("MenuPaintBike", MenuPaintBike);
 			Scene("MenuPaintDriver", () => { });
 			Scene("MenuEngineSound", MenuEngineSound);
 			for (int track = 0; track <= 13; track++) Scene(track.ToString(), () => { });

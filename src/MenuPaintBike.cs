@@ -1405,6 +1405,8 @@ public class MenuPaintBike : MonoBehaviour
         {
             this.tglWheelOffRoad.gameObject.SetActive(true);
             this.tglWheelStreet.gameObject.SetActive(true);
+            // The rear wheel is the chosen one, so the toggles' handlers act on the wheel shown.
+            this.currentWheelRimPartInd = 0;
 
                 // Column 1 of listInitWheels is the rear wheel's default type and column 3 the
                 // front's. Stored types are 0 for offroad and 1 for street.

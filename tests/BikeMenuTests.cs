@@ -60,6 +60,30 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EnteringShowsTheBikesSavedColoursWheelTypesTailMirrorAndHeadlight()
+		{
+			PlayerPrefs.SetInt("ChosenCar", 3);
+			PlayerPrefs.SetFloat("Car3ChassisPart0R", 0.25f);
+			PlayerPrefs.SetFloat("Car3WheelPart1G", 0.5f);
+			PlayerPrefs.SetInt("Car3FrontRim", 1);
+			PlayerPrefs.SetInt("Car3Pipe", 2);
+			PlayerPrefs.SetInt("Car3PipeSide", 1);
+			PlayerPrefs.SetInt("Car3FrontWheelType", 0);
+			PlayerPrefs.SetInt("Car3RemoveTail", 1);
+			PlayerPrefs.SetInt("Car3RemoveMirror", 1);
+			PlayerPrefs.SetInt("Car3RemoveFrontLight", 1);
+			EnterBikeMenu();
+			Assert.Equal(0.25f, Find<SpriteRenderer>("activeCar/Bike3/BikeChassis/ChassisPart0").color.r);
+			Assert.Equal(0.5f, Find<SpriteRenderer>("activeCar/Bike3/WheelFront/WheelFrontSprites/WheelFrontPart0").color.g);
+			Assert.Equal("Rims/Rim1", Shown("Bike3/WheelFront/WheelFrontSprites/WheelFrontPart0"));
+			Assert.Equal("Pipes/Pipe2Part2", Shown("Bike3/BikePipes/PipeFarSide/PipeFarSidePart2"));
+			Assert.Equal("Wheel0_1", Shown("Bike3/WheelRear/WheelRearSprites/WheelRearTyre"));
+			Assert.Equal("Wheel0_0", Shown("Bike3/WheelFront/WheelFrontSprites/WheelFrontTyre"));
+			Assert.False(Active("activeCar/Bike3/BikeTail/Tail") || Active("activeCar/Bike3/BikeMirror/Mirror"));
+			Assert.False(Active("activeCar/Bike3/BikeHeadlight/Headlight") || Active("activeCar/Bike3/BikeChassis/ChassisPart7"));
+		}
+
+		[Fact]
 		public void PrevOrNextBikeStepsAndWrapsAndStoresTheChosenBike()
 		{
 			MenuSelectBike menu = EnterBikeMenu();

@@ -38,7 +38,10 @@ namespace Tests
 			PlayerPrefs.SetInt("ChosenTrack", 5);
 			foreach (var (key, scene) in new[] { ("b", "MenuSelectTrack"), ("n", "5"), ("c", "MenuPaintBike"), ("v", "MenuPaintDriver") })
 			{
-				Boot("MenuBuildBike");
+				// through the first scene, whose singletons the paint menu needs
+				StartGame();
+				Application.LoadLevel("MenuBuildBike");
+				Frames(1);
 				Find<MenuBuildBike>("MenuBuildBike").chosenCarInd = 3;
 				PlayerPrefs.SetInt("ChosenCar", 0);
 				Input.SetKey(key, true);
