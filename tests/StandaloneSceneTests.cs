@@ -38,7 +38,7 @@ namespace Tests
 			PlayerPrefs.SetInt("ChosenTrack", 5);
 			foreach (var (key, scene) in new[] { ("b", "MenuSelectTrack"), ("n", "5"), ("c", "MenuPaintBike"), ("v", "MenuPaintDriver") })
 			{
-				// The rider menu uses the singletons of the first scene: start the game, then open the builder.
+				// The paint and rider menus use the singletons of the first scene: start the game, then open the builder.
 				StartGame();
 				Application.LoadLevel("MenuBuildBike");
 				Frames(1);
