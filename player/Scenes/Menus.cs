@@ -132,16 +132,21 @@ namespace Player
 					flag.sprite = Asset<Sprite>("Flag");
 		}
 
-		/// <summary>The chosen bike with its riders, the five bike scripts, the eighteen rider menus and the track options.</summary>
-		static void MenuSelectBike()
+		/// <summary>The five bike scripts, the eighteen rider menus and RiderPositions, each on an object named after its class, as the bike menus find them.</summary>
+		static void BikeAndRiderMenus()
 		{
-			// MenuSelectBike.Awake finds each of these by its class name.
 			foreach (Type script in new[] { typeof(BikeColorScript), typeof(BikeSettingsScript), typeof(BikeTailScript), typeof(BikeMirrorScript), typeof(BikeHeadlightScript),
 				typeof(DriverHelmetMenu), typeof(DriverNoHelmetHeadMenu), typeof(DriverNoHelmetHairMenu), typeof(DriverNoHelmetHatMenu), typeof(DriverNoHelmetGlassesMenu),
 				typeof(DriverBodyUpperMenu), typeof(DriverBodyLowerMenu), typeof(DriverBodySocksMenu), typeof(DriverBodyShoesMenu),
 				typeof(PassengerHelmetMenu), typeof(PassengerNoHelmetHeadMenu), typeof(PassengerNoHelmetHairMenu), typeof(PassengerNoHelmetHatMenu), typeof(PassengerNoHelmetGlassesMenu),
 				typeof(PassengerBodyUpperMenu), typeof(PassengerBodyLowerMenu), typeof(PassengerBodySocksMenu), typeof(PassengerBodyShoesMenu), typeof(RiderPositions) })
 				Obj(script.Name).AddComponent(script);
+		}
+
+		/// <summary>The chosen bike with its riders, the five bike scripts, the eighteen rider menus and the track options.</summary>
+		static void MenuSelectBike()
+		{
+			BikeAndRiderMenus();
 			MenuSelectBike menu = Add<MenuSelectBike>("MenuSelectBike");
 			menu.activeCar = Obj("activeCar");
 			menu.txtBikeInd = Add<Text>("txtBikeInd");

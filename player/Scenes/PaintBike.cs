@@ -16,9 +16,7 @@ namespace Player
 		/// </summary>
 		static void MenuPaintBike()
 		{
-			// MenuPaintBike.Awake finds each of its first fields' scripts by the class name.
-			foreach (FieldInfo field in typeof(MenuPaintBike).GetFields().TakeWhile(f => f.FieldType != typeof(int)))
-				Obj(field.FieldType.Name).AddComponent(field.FieldType);
+			BikeAndRiderMenus();
 			MenuPaintBike menu = Add<MenuPaintBike>("MenuPaintBike");
 			menu.cam = Add<Camera>("Camera");
 			foreach (FieldInfo field in typeof(MenuPaintBike).GetFields().Where(f => f.FieldType == typeof(Texture2D)))

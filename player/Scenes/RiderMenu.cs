@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.UI;
 using static Player.SceneKit;
@@ -13,12 +12,7 @@ namespace Player
 		/// </summary>
 		static void MenuPaintDriver()
 		{
-			foreach (Type script in new[] { typeof(BikeColorScript), typeof(BikeSettingsScript), typeof(BikeTailScript), typeof(BikeMirrorScript), typeof(BikeHeadlightScript),
-				typeof(DriverHelmetMenu), typeof(DriverNoHelmetHeadMenu), typeof(DriverNoHelmetHairMenu), typeof(DriverNoHelmetHatMenu), typeof(DriverNoHelmetGlassesMenu),
-				typeof(DriverBodyUpperMenu), typeof(DriverBodyLowerMenu), typeof(DriverBodySocksMenu), typeof(DriverBodyShoesMenu),
-				typeof(PassengerHelmetMenu), typeof(PassengerNoHelmetHeadMenu), typeof(PassengerNoHelmetHairMenu), typeof(PassengerNoHelmetHatMenu), typeof(PassengerNoHelmetGlassesMenu),
-				typeof(PassengerBodyUpperMenu), typeof(PassengerBodyLowerMenu), typeof(PassengerBodySocksMenu), typeof(PassengerBodyShoesMenu), typeof(RiderPositions) })
-				Obj(script.Name).AddComponent(script);
+			BikeAndRiderMenus();
 			MenuPaintRiders menu = Add<MenuPaintRiders>("MenuPaintRiders");
 			// The header: the rider buttons, the part buttons and their sub-part rows, the gender button; two labels are child texts.
 			menu.btnDriver = Btn("btnDriver");
