@@ -17,8 +17,8 @@ namespace Player
 			// Sizes on the 800x480 screen the menu was laid out for; Start scales them.
 			menu.GUIStyleSlider = new GUIStyle { fixedWidth = 470, fixedHeight = 40 };
 			menu.GUIStyleHandle = new GUIStyle { fixedWidth = 40, fixedHeight = 40 };
-			menu.listAllGts.Add(GuiTexture("GtBackground", new Rect(0, 0, 800, 480)));
-			menu.listAllGts.Add(GuiTexture("GtGauge", new Rect(272, 112, 256, 256)));
+			menu.listAllGts.Add(Pad("GtBackground", 0, 0, 800, 480));
+			menu.listAllGts.Add(Pad("GtGauge", 272, 112, 256, 256));
 			Fill(menu);
 			// What the inspector wires: each button's click calls the menu's handler.
 			Btn("BtnBack").onClick.AddListener(on => menu.BtnBack());
@@ -32,14 +32,6 @@ namespace Player
 			Button button = Add<Button>(name);
 			button.gameObject.AddComponent<Image>().sprite = Asset<Sprite>(name);
 			return button;
-		}
-
-		static GUITexture GuiTexture(string name, Rect pixelInset)
-		{
-			GUITexture texture = Add<GUITexture>(name);
-			texture.texture = Asset<Texture2D>(name);
-			texture.pixelInset = pixelInset;
-			return texture;
 		}
 	}
 }

@@ -26,7 +26,7 @@ namespace Player
 			// the tabs along the top, the wheel tabs under them, the flip button, the part numbers under the sliders.
 			GUITexture Gt(string name, float x, float y, float width, float height, Transform parent = null)
 			{
-				GUITexture gt = GuiTexture(name, new Rect(x, y, width, height));
+				GUITexture gt = Pad(name, x, y, width, height);
 				gt.transform.SetParent(parent, false);
 				menu.listAllGts.Add(gt);
 				return gt;
