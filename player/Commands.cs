@@ -139,6 +139,9 @@ namespace Player
 			if (type == typeof(string)) return text;
 			if (type == typeof(bool)) return bool.Parse(text);
 			if (type.IsEnum) return Enum.Parse(type, text);
+			// A reference, as the physics engine reports a wheel's ground: the named object, or its component of the member's type.
+			if (type == typeof(GameObject)) return GameObject.Find(text);
+			if (typeof(Component).IsAssignableFrom(type)) return GameObject.Find(text)?.GetComponent(type);
 			if (type == typeof(Vector3))
 			{
 				float[] v = text.Split(',').Select(Number).ToArray();

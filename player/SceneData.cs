@@ -18,7 +18,7 @@ namespace Player
 			Scene("MenuPaintBike", () => { });
 			Scene("MenuPaintDriver", () => { });
 			Scene("MenuEngineSound", MenuEngineSound);
-			for (int track = 0; track <= 13; track++) Scene(track.ToString(), () => { });
+			for (int track = 0; track <= 13; track++) Scene(track.ToString(), Race);
 			Scene("MenuBuildBike", MenuBuildBike);
 			Scene("PreSelectLevelScript", PreSelectLevelScript);
 			Scene("TouchInputScript", TouchInputScript);

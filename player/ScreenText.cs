@@ -23,6 +23,10 @@ namespace Player
 			{ typeof(GUIText), c => ((GUIText)c).enabled ? "gui text \"" + ((GUIText)c).text + "\"" : null },
 			{ typeof(AudioSource), c => Sound((AudioSource)c) },
 			{ typeof(EnginePreviewer), c => Engine((EnginePreviewer)c) },
+			{ typeof(WheelCollider), c => Wheel((WheelCollider)c) },
+			{ typeof(Rigidbody), c => Body((Rigidbody)c) },
+			{ typeof(CarScript), c => Bike((CarScript)c) },
+			{ typeof(TouchManager2Script), c => RaceTimes((TouchManager2Script)c) },
 		};
 
 		public static string Name(UnityEngine.Object asset) { return asset ? asset.name : "none"; }
@@ -42,6 +46,46 @@ namespace Player
 		{
 			if (e.running.Count == 0) return null;
 			return "engine " + string.Join(", ", e.running.Select(s => s.Key + " rpm " + Number(s.Value.rpm) + " load " + Number(s.Value.load) + " volume " + Number(s.Value.volume)));
+		}
+
+		static string Vector(Vector3 v) { return Number(v.x) + "," + Number(v.y) + "," + Number(v.z); }
+
+		/// <summary>A wheel collider on the ground or with a torque on it.</summary>
+		static string Wheel(WheelCollider w)
+		{
+			if (!w.isGrounded && w.motorTorque == 0 && w.brakeTorque == 0) return null;
+			return "wheel" + (w.isGrounded ? " on the ground" : "") + ", motor torque " + Number(w.motorTorque) + ", brake torque " + Number(w.brakeTorque);
+		}
+
+		/// <summary>A rigidbody's velocity and the force and torque added to it in this frame, when there are any.</summary>
+		static string Body(Rigidbody r)
+		{
+			List<string> parts = new List<string>();
+			if (r.velocity != Vector3.zero) parts.Add("velocity " + Vector(r.velocity));
+			if (r.forceFrame == Time.frameCount && r.force != Vector3.zero) parts.Add("force " + Vector(r.force));
+			if (r.forceFrame == Time.frameCount && r.torque != Vector3.zero) parts.Add("torque " + Vector(r.torque));
+			return parts.Count == 0 ? null : "rigidbody " + string.Join(", ", parts);
+		}
+
+		/// <summary>The raced bike's speed, whether it takes input, and the input it takes.</summary>
+		static string Bike(CarScript car)
+		{
+			if (car.onMenu) return null;
+			string[] held = { car.throttle ? "throttle" : null, car.brake ? "brake" : null, car.wheelie ? "wheelie" : null, car.jump ? "jump" : null };
+			return "bike speed " + Number(car.velocityMagnitude) + ", input " + (car.inputEnabled ? "enabled" : "disabled") + string.Concat(held.Where(h => h != null).Select(h => ", " + h));
+		}
+
+		/// <summary>The race time and the best time as their digit images show them, "m : ss : t".</summary>
+		static string RaceTimes(TouchManager2Script t)
+		{
+			return "race time " + Clock(t.listOfRTensOfMinutes, t.listOfROnesOfMinutes, t.listOfRTensOfSeconds, t.listOfROnesOfSeconds, t.listOfROneTenthsOfSeconds)
+				+ ", best time " + Clock(t.listOfBTensOfMinutes, t.listOfBOnesMinutes, t.listOfBTensOfSeconds, t.listOfBOnesOfSeconds, t.listOfBOneTenthsOfSeconds);
+		}
+
+		static string Clock(params List<Image>[] places)
+		{
+			string[] digits = places.Select(place => string.Concat(place.Select((image, i) => image.enabled ? (i == 10 ? "X" : i.ToString()) : ""))).ToArray();
+			return digits[0] + digits[1] + " : " + digits[2] + digits[3] + " : " + digits[4];
 		}
 
 		public static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }

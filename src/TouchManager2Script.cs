@@ -162,8 +162,8 @@ public class TouchManager2Script : FirstScript
         else
             gaugeSpeedVisiblePP = false;
 
-        // The default is 1, mph; 0 selects the km/h dial.
-        SpeedometerType = PlayerPrefs.GetInt("SpeedometerType", 1);
+        // The default is 0, km/h, as the options dialog shows and stores it; 1 selects the mph dial.
+        SpeedometerType = PlayerPrefs.GetInt("SpeedometerType", 0);
         if (SpeedometerType == 0)
             gtGaugeSpeed.texture = gaugeKmhTexture;
         else

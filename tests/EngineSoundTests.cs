@@ -76,7 +76,7 @@ namespace Tests
 			Find<Button>("BtnNext").onClick.Invoke(true);
 			Frames(1);
 			Assert.Equal("5", Application.loadedLevelName);
-			Assert.Equal(0, Count<EnginePreviewer>());
+			Assert.False(Active("EnginePreviewer"));
 			Assert.Equal(0, PlayerPrefs.GetInt("ChosenEngineSoundForChosenCar2"));
 		}
 	}

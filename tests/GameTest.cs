@@ -24,6 +24,9 @@ namespace Tests
 
 		public void Dispose()
 		{
+			// The run ends before its prefs go: the objects it leaves are disabled now (a race saves its mode and record
+			// then), not when the next test boots its own run.
+			EngineHost.Boot("EmptySceneScript");
 			Application.platform = RuntimePlatform.Android;
 			File.Delete(prefsFile);
 		}

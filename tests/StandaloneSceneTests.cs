@@ -42,7 +42,9 @@ namespace Tests
 				Find<MenuBuildBike>("MenuBuildBike").chosenCarInd = 3;
 				PlayerPrefs.SetInt("ChosenCar", 0);
 				Input.SetKey(key, true);
-				Frames(2);
+				Frames(1);
+				// The scene loads; the race that "n" loads needs the singletons of the game's first scene, which this run skipped.
+				EngineHost.Step();
 				Assert.Equal(scene, Application.loadedLevelName);
 				Assert.Equal(3, PlayerPrefs.GetInt("ChosenCar"));
 			}

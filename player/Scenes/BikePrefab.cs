@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using static Player.SceneKit;
 
@@ -19,17 +20,19 @@ namespace Player
 			bool bicycle = vehicleType == VehicleType.Bicycle;
 			for (int i = 0; i < (bicycle ? 7 : 9); i++) Rider("BikerPos" + i, bike.transform);
 			for (int i = 0; i < (bicycle ? 2 : 3); i++) Rider("PassengerPos" + i, bike.transform);
-			Obj("BikerRagdoll", bike.transform);
-			Obj("PassengerRagdoll", bike.transform);
+			// The ragdolls a crash shows in place of the riders, dressed like them (RagdollDriver, RagdollPassenger).
+			Rider("BikerRagdoll", bike.transform).Find("Body").gameObject.AddComponent<Rigidbody>();
+			Rider("PassengerRagdoll", bike.transform).Find("Body").gameObject.AddComponent<Rigidbody>();
 			// CarScript.Awake on a menu finds the dirt emitter by name.
 			Add<ParticleEmitter>("ParticleWheelRearDirt", bike.transform);
 			BikeParts.Add(bike);
+			RaceParts(bike, vehicleType);
 			bike.AddComponent<Rigidbody>();
 			bike.AddComponent<CarScript>().vehicleType = vehicleType;
 			return EngineHost.MakeAsset(bike);
 		}
 
-		static void Rider(string name, Transform bike)
+		static Transform Rider(string name, Transform bike)
 		{
 			Transform rider = Obj(name, bike).transform;
 			foreach (string part in riderParts)
@@ -39,6 +42,74 @@ namespace Player
 			}
 			// The bare-head menus add their renderers under it.
 			Obj("HeadNoHelmet", rider);
+			return rider;
+		}
+
+		/// <summary>
+		/// What the race finds on the bike: CarScript.Awake (off a menu) finds these children by name, RiderPositions.InitTrack
+		/// the riders' colliders by child index. The bike stands on the start line, its wheels on the ground at y 10.
+		/// </summary>
+		static void RaceParts(GameObject bike, VehicleType vehicleType)
+		{
+			Transform t = bike.transform;
+			t.position = new Vector3(0, 11.4f, -1);
+			foreach (Transform rider in t)
+				if (rider.name.StartsWith("BikerPos") || rider.name.StartsWith("PassengerPos"))
+				{
+					// Colliders of the head (child 0), body (child 1, with its Rigidbody) and bare head (child 10); poses that
+					// reach out add colliders as children 7..9 of the forearm (child 5) and shins (children 8, 9).
+					foreach (int part in new[] { 0, 1, 10 }) rider.GetChild(part).gameObject.AddComponent<CapsuleCollider>();
+					rider.GetChild(1).gameObject.AddComponent<Rigidbody>();
+					foreach (int part in new[] { 5, 8, 9 })
+						for (int i = 7; i < 10; i++) Add<CapsuleCollider>("ExtraCollider" + i, rider.GetChild(part));
+				}
+			t.Find("ParticleWheelRearDirt").gameObject.AddComponent<ParticleRenderer>();
+			// The front wheel's collider and its five helpers, then the rear's, each wheel 0.5 above the ground.
+			foreach (string wheel in new[] { "Front", "Rear" })
+				for (int i = 0; i < 6; i++)
+					Add<WheelCollider>("WheelCollider" + wheel + (i == 0 ? "" : "Helper" + i), t).transform.localPosition = new Vector3(wheel == "Front" ? 1.1f : -1.1f, -0.9f, 0);
+			Add<SphereCollider>("ColliderSphereFront", t).transform.localPosition = new Vector3(1.1f, -0.9f, 0);
+			Add<SphereCollider>("ColliderSphereRear", t).transform.localPosition = new Vector3(-1.1f, -0.9f, 0);
+			Transform wheelRear = t.Find("WheelRear");
+			Add<SpriteRenderer>("SpriteWheelRearD", wheelRear).sprite = Asset<Sprite>("SpriteWheelRearD");
+			// The quads (bikes 15, 16, 17, 25) have an outer rear wheel.
+			if (new[] { "Bike15", "Bike16", "Bike17", "Bike25" }.Contains(bike.name))
+				Add<SpriteRenderer>("SpriteWheelRearOut", wheelRear).sprite = Asset<Sprite>("SpriteWheelRearOut");
+			Obj("WheelSmokeRearSpot", wheelRear);
+			GameObject dust = Obj("WheelDustRear", t);
+			dust.AddComponent<ParticleEmitter>();
+			dust.AddComponent<ParticleAnimator>();
+			Add<ParticleEmitter>("TakaLokariKipina1", t);
+			Add<ParticleEmitter>("TakaLokariKipina2", t);
+			Add<SpriteRenderer>("BrakingLight", t).sprite = Asset<Sprite>("BrakingLight");
+			// The loops CarScript plays while skidding, scraping, pedalling and braking.
+			foreach (string loop in new[] { "skidloop1", "skidloop2", "skidloop3", "scrapeloop1", "scrapeloopRim", "bicyclePedallingLoop1", "bicycleFreeLoop1", "brakingLoop1" })
+			{
+				AudioSource sound = Add<AudioSource>(loop, t);
+				sound.clip = Asset<AudioClip>(loop);
+				sound.loop = true;
+			}
+			if (vehicleType == VehicleType.Bicycle)
+			{
+				// The pedals' hub and the seat that pose 4 tilts.
+				GameObject hub = Obj("Keskio", t);
+				hub.AddComponent<HingeJoint>();
+				hub.AddComponent<Rigidbody>();
+				Obj("SeatPart", Obj("Seat", t).transform);
+			}
+			else
+			{
+				Add<ParticleEmitter>("ExhaustParticles", t);
+				Add<ParticleEmitter>("ExhaustParticles2", t);
+				// The engine that a held rev limiter blows up: its sprite (with two inner ones), explosion, sound and smoke.
+				Transform engine = Obj("Engine", t).transform;
+				Transform sprite = Add<SpriteRenderer>("EngineSprite", engine).transform;
+				sprite.GetComponent<SpriteRenderer>().sprite = Asset<Sprite>("Engine");
+				for (int i = 0; i < 2; i++) Add<SpriteRenderer>("EngineSprite" + i, sprite).sprite = Asset<Sprite>("Engine" + i);
+				Add<ParticleEmitter>("Explosion", engine).gameObject.AddComponent<ParticleRenderer>();
+				Add<AudioSource>("ExplosionSound", engine).clip = Asset<AudioClip>("Explosion");
+				Add<ParticleEmitter>("ExplosionSmoke", engine).gameObject.AddComponent<ParticleRenderer>();
+			}
 		}
 	}
 }

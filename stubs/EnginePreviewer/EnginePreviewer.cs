@@ -27,7 +27,11 @@ public class EnginePreviewer : MonoBehaviour
 
 	public void SetLoad(string eventName, float load) { Get(eventName).load = load; }
 
-	public void SetVolume(string eventName, float volume) { volumes[eventName] = Get(eventName).volume = volume; }
+	/// <summary>A sound never named (a bicycle has none) has no volume to set.</summary>
+	public void SetVolume(string eventName, float volume)
+	{
+		if (eventName != null) volumes[eventName] = Get(eventName).volume = volume;
+	}
 
 	/// <summary>Like the plug-in, rpm and load set on a sound not started have no effect.</summary>
 	Sound Get(string eventName)

@@ -33,7 +33,7 @@ namespace UnityEngine
 
 		/// <summary>The sums of the forces and torques added during frame forceFrame.</summary>
 		public Vector3 force, torque;
-		int forceFrame = -1;
+		public int forceFrame { get; private set; } = -1;
 
 		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
 
