@@ -112,7 +112,7 @@ namespace Player
 					string list = time == "B" && place == "OnesOfMinutes" ? "listOfBOnesMinutes" : "listOf" + time + place;
 					typeof(TouchManager2Script).GetField(list).SetValue(controls, digits);
 				}
-			controls.gtGaugeSpeed = GuiTexture("gtGaugeSpeed", new Rect(336, 416, 128, 64));
+			controls.gtGaugeSpeed = Pad("gtGaugeSpeed", 336, 416, 128, 64);
 			controls.gtGaugeSpeed.transform.SetParent(t, false);
 			controls.listAllGts.Add(controls.gtGaugeSpeed);
 			controls.gaugeNeedleTexture = Asset<Texture2D>("gaugeNeedleTexture");

@@ -56,6 +56,7 @@ namespace UnityEngine
 			AudioListener.pause = false;
 			Application.Reset();
 			pendingScene = null;
+			fixedTimeLeft = 0;
 			Load(scene);
 		}
 
