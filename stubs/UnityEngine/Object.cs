@@ -83,7 +83,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfValue = true;
 		internal bool keptOnLoad;
-		internal bool awoken;
 		internal bool isAsset;
 		Transform transformValue;
 
