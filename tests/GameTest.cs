@@ -44,7 +44,7 @@ namespace Tests
 		protected static void Frames(int count)
 		{
 			EngineHost.Steps(count);
-			Assert.Empty(EngineHost.Log.Where(line => line.Contains("Exception")));
+			Assert.DoesNotContain(EngineHost.Log, line => line.Contains("Exception"));
 		}
 
 		protected static T Find<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }
