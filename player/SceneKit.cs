@@ -20,6 +20,14 @@ namespace Player
 			return Obj(name, parent, active).AddComponent<T>();
 		}
 
+		/// <summary>A legacy particle emitter, off until a script turns it on.</summary>
+		public static ParticleEmitter Emitter(string name, Transform parent = null)
+		{
+			ParticleEmitter emitter = Add<ParticleEmitter>(name, parent);
+			emitter.emit = false;
+			return emitter;
+		}
+
 		/// <summary>A blank placeholder asset (sprite, texture, clip, ...) named after what it stands for.</summary>
 		public static T Asset<T>(string name) where T : UnityEngine.Object, new()
 		{

@@ -18,7 +18,7 @@ namespace Player
 			{ typeof(Image), c => ((Image)c).enabled ? "image " + Name(((Image)c).sprite) + Tint(((Image)c).color) : null },
 			{ typeof(Button), c => ((Button)c).interactable ? "button" : "button (disabled)" },
 			{ typeof(Toggle), c => "toggle " + (((Toggle)c).isOn ? "on" : "off") },
-			{ typeof(SpriteRenderer), c => ((SpriteRenderer)c).enabled ? "sprite " + Name(((SpriteRenderer)c).sprite) + Tint(((SpriteRenderer)c).color) : null },
+			{ typeof(SpriteRenderer), c => ((SpriteRenderer)c).enabled && ((SpriteRenderer)c).sprite ? "sprite " + Name(((SpriteRenderer)c).sprite) + Tint(((SpriteRenderer)c).color) : null },
 			{ typeof(GUITexture), c => ((GUITexture)c).enabled ? "gui texture " + Name(((GUITexture)c).texture) : null },
 			{ typeof(GUIText), c => ((GUIText)c).enabled ? "gui text \"" + ((GUIText)c).text + "\"" : null },
 			{ typeof(AudioSource), c => Sound((AudioSource)c) },
@@ -27,6 +27,12 @@ namespace Player
 			{ typeof(Rigidbody), c => Body((Rigidbody)c) },
 			{ typeof(CarScript), c => Bike((CarScript)c) },
 			{ typeof(TouchManager2Script), c => RaceTimes((TouchManager2Script)c) },
+			{ typeof(ParticleEmitter), c => Particles((ParticleEmitter)c) },
+			{ typeof(ParticleAnimator), c => ((ParticleAnimator)c).colorAnimation[0] == Color.white ? null : "particles" + Tint(((ParticleAnimator)c).colorAnimation[0]) },
+			{ typeof(ParticleRenderer), c => ((ParticleRenderer)c).material ? "particle material " + Name(((ParticleRenderer)c).material) : null },
+			{ typeof(Light), c => ((Light)c).enabled ? "light intensity " + Number(((Light)c).intensity) : null },
+			{ typeof(CameraScript), c => ((CameraScript)c).target ? "camera following " + ((CameraScript)c).target.name + " at " + Vector(c.transform.position) : null },
+			{ typeof(BackgroundScript), c => "panels at " + Vector(((BackgroundScript)c).b1.transform.position) + " and " + Vector(((BackgroundScript)c).b2.transform.position) },
 		};
 
 		public static string Name(UnityEngine.Object asset) { return asset ? asset.name : "none"; }
@@ -48,13 +54,20 @@ namespace Player
 			return "engine " + string.Join(", ", e.running.Select(s => s.Key + " rpm " + Number(s.Value.rpm) + " load " + Number(s.Value.load) + " volume " + Number(s.Value.volume)));
 		}
 
+		/// <summary>An emitter that emits, at its rate, and the bursts it emitted.</summary>
+		static string Particles(ParticleEmitter e)
+		{
+			if (!e.emit && e.bursts == 0) return null;
+			return "particles" + (e.emit ? " emitting " + Number(e.minEmission) + " a second" : "") + (e.bursts > 0 ? ", " + e.bursts + " burst" + (e.bursts > 1 ? "s" : "") : "");
+		}
+
 		static string Vector(Vector3 v) { return Number(v.x) + "," + Number(v.y) + "," + Number(v.z); }
 
 		/// <summary>A wheel collider on the ground or with a torque on it.</summary>
 		static string Wheel(WheelCollider w)
 		{
 			if (!w.isGrounded && w.motorTorque == 0 && w.brakeTorque == 0) return null;
-			return "wheel" + (w.isGrounded ? " on the ground" : "") + ", motor torque " + Number(w.motorTorque) + ", brake torque " + Number(w.brakeTorque);
+			return "wheel" + (w.isGrounded ? " on the ground" : "") + ", radius " + Number(w.radius) + ", motor torque " + Number(w.motorTorque) + ", brake torque " + Number(w.brakeTorque);
 		}
 
 		/// <summary>A rigidbody's velocity and the force and torque added to it in this frame, when there are any.</summary>

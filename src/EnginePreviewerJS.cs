@@ -148,7 +148,7 @@ public class EnginePreviewerJS : MonoBehaviour {
     
     /// <summary>
     /// Stops the limiter source only if it is playing. UnPauseCorteDeGiro restarts it only if it is
-    /// stopped, so repeated calls do nothing extra.
+    /// stopped, so repeated calls do nothing extra, and never on a bicycle, which has no limiter sound.
     /// </summary>
     public virtual void PauseCorteDeGiro() {
         if (ASCorteDeGiroList[chosenEngineSound].isPlaying) {
@@ -157,7 +157,7 @@ public class EnginePreviewerJS : MonoBehaviour {
     }
     
     public virtual void UnPauseCorteDeGiro() {
-        if (!ASCorteDeGiroList[chosenEngineSound].isPlaying) {
+        if (doEngineSound && !ASCorteDeGiroList[chosenEngineSound].isPlaying) {
             ASCorteDeGiroList[chosenEngineSound].Play();
         }
     }

@@ -6,11 +6,11 @@ using Xunit;
 
 namespace Tests
 {
-	/// <summary>The race: setup, riding, modes, wheelie timing, the speedometer and the race buttons.</summary>
-	public class RaceTests : GameTest
+	/// <summary>Entering a race and reporting what the physics engine would.</summary>
+	public abstract class RaceTest : GameTest
 	{
 		/// <summary>Picks the track, goes on from the bike menu as the player does, and by default waits until the race takes input.</summary>
-		static CarScript EnterRace(int track, int frames = 106)
+		protected static CarScript EnterRace(int track, int frames = 106)
 		{
 			StartGame();
 			Find<MenuSelectTrack>("MenuSelectTrack").TrackPressed(track);
@@ -22,21 +22,21 @@ namespace Tests
 		}
 
 		/// <summary>What the physics engine reports: the wheel on the ground (or not).</summary>
-		static void Ground(WheelCollider wheel, bool grounded)
+		protected static void Ground(WheelCollider wheel, bool grounded)
 		{
 			wheel.isGrounded = grounded;
 			wheel.groundCollider = Find<Collider>("Ground");
 		}
 
 		/// <summary>What `show` prints for an object, e.g. "TouchManager2: race time ...".</summary>
-		static string Shown(string path)
+		protected static string Shown(string path)
 		{
 			string line = ScreenText.Show().Split('\n').FirstOrDefault(l => l.StartsWith(path + ": "));
 			return line == null ? null : line.Substring(path.Length + 2);
 		}
 
 		/// <summary>Runs frames with the physics engine reporting the bike's speed in each of them.</summary>
-		static void Ride(CarScript bike, float speed, int frames)
+		protected static void Ride(CarScript bike, float speed, int frames)
 		{
 			for (int i = 0; i < frames; i++)
 			{
@@ -45,8 +45,18 @@ namespace Tests
 			}
 		}
 
-		static TouchManager2Script Controls { get { return Find<TouchManager2Script>("TouchManager2"); } }
+		/// <summary>What the physics engine sends when A's collider enters (stays in, exits) B's.</summary>
+		protected static void Trigger(string a, string b, string phase = "Enter")
+		{
+			EngineHost.SendTrigger(GameObject.Find(a), GameObject.Find(b), phase);
+		}
 
+		protected static TouchManager2Script Controls { get { return Find<TouchManager2Script>("TouchManager2"); } }
+	}
+
+	/// <summary>The race: setup, riding, modes, wheelie timing, the speedometer and the race buttons.</summary>
+	public class RaceTests : RaceTest
+	{
 		[Fact]
 		public void EnteringTheRaceDressesTheBikeShowsTheBestTimeAndTakesInputTwoSecondsLater()
 		{
@@ -135,6 +145,7 @@ namespace Tests
 			Assert.Equal("spriteBtnFrontLightOff", Find<Image>("TouchManager2/btnFrontLight").sprite.name);
 			Controls.BtnFrontLight();
 			Assert.Equal("spriteBtnFrontLightOn", Find<Image>("TouchManager2/btnFrontLight").sprite.name);
+			Assert.Equal(1, PlayerPrefs.GetInt("Car0FrontLightTurnedOn"));
 			Controls.BtnBackClicked();
 			Frames(1);
 			Assert.Equal(1, PlayerPrefs.GetInt("WheelieMode"));

@@ -24,7 +24,7 @@ namespace Player
 			Rider("BikerRagdoll", bike.transform).Find("Body").gameObject.AddComponent<Rigidbody>();
 			Rider("PassengerRagdoll", bike.transform).Find("Body").gameObject.AddComponent<Rigidbody>();
 			// CarScript.Awake on a menu finds the dirt emitter by name.
-			Add<ParticleEmitter>("ParticleWheelRearDirt", bike.transform);
+			Emitter("ParticleWheelRearDirt", bike.transform);
 			BikeParts.Add(bike);
 			RaceParts(bike, vehicleType);
 			bike.AddComponent<Rigidbody>();
@@ -57,12 +57,35 @@ namespace Player
 				if (rider.name.StartsWith("BikerPos") || rider.name.StartsWith("PassengerPos"))
 				{
 					// Colliders of the head (child 0), body (child 1, with its Rigidbody) and bare head (child 10); poses that
-					// reach out add colliders as children 7..9 of the forearm (child 5) and shins (children 8, 9).
+					// reach out add colliders as children 7..9 of the forearm (child 5) and shins (children 8, 9). The heads, the
+					// body and the driver's shin (child 8) throw the rider off when they touch the ground.
+					BikerType type = rider.name.StartsWith("BikerPos") ? BikerType.Driver : BikerType.Passenger;
 					foreach (int part in new[] { 0, 1, 10 }) rider.GetChild(part).gameObject.AddComponent<CapsuleCollider>();
+					rider.GetChild(0).gameObject.AddComponent<ColliderHeadScript>().bikerType = type;
+					rider.GetChild(10).gameObject.AddComponent<ColliderHeadScript>().bikerType = type;
+					rider.GetChild(1).gameObject.AddComponent<ColliderBodyScript>().bikerType = type;
 					rider.GetChild(1).gameObject.AddComponent<Rigidbody>();
 					foreach (int part in new[] { 5, 8, 9 })
-						for (int i = 7; i < 10; i++) Add<CapsuleCollider>("ExtraCollider" + i, rider.GetChild(part));
+						for (int i = 7; i < 10; i++)
+						{
+							GameObject extra = Add<CapsuleCollider>("ExtraCollider" + i, rider.GetChild(part)).gameObject;
+							if (part == 8 && type == BikerType.Driver) extra.AddComponent<ColliderShin1Script>();
+						}
 				}
+			// The poses that drag a shoe or a hand: the spot that touches the road (ShoeDustScript, HandDustCollider3Script),
+			// at the foot or hand, and the dust it raises.
+			string[][] dust = vehicleType == VehicleType.Bicycle
+				? new[] { new[] { "BikerPos4/Shin1", "ShoeDustSpot4", "ShoeDustPE4" }, new[] { "BikerPos3/ForeArm2", "HandDustCollider3", "HandDustPE3" } }
+				: new[] { new[] { "BikerPos4/Shin2", "ShoeDustSpot", "ShoeDustPE" }, new[] { "BikerPos6/Shin1", "ShoeDustSpot6", "ShoeDustPE6" },
+					new[] { "BikerPos7/ForeArm2", "HandDustCollider3", "HandDustPE7" } };
+			foreach (string[] limb in dust)
+			{
+				GameObject spot = Add<CapsuleCollider>(limb[1], t.Find(limb[0])).gameObject;
+				spot.transform.localPosition = new Vector3(0, -1.1f, 0);
+				if (limb[1] == "HandDustCollider3") spot.AddComponent<HandDustCollider3Script>();
+				else spot.AddComponent<ShoeDustScript>();
+				Emitter(limb[2], t.Find(limb[0]));
+			}
 			t.Find("ParticleWheelRearDirt").gameObject.AddComponent<ParticleRenderer>();
 			// The front wheel's collider and its five helpers, then the rear's, each wheel 0.5 above the ground.
 			foreach (string wheel in new[] { "Front", "Rear" })
@@ -76,11 +99,11 @@ namespace Player
 			if (new[] { "Bike15", "Bike16", "Bike17", "Bike25" }.Contains(bike.name))
 				Add<SpriteRenderer>("SpriteWheelRearOut", wheelRear).sprite = Asset<Sprite>("SpriteWheelRearOut");
 			Obj("WheelSmokeRearSpot", wheelRear);
-			GameObject dust = Obj("WheelDustRear", t);
-			dust.AddComponent<ParticleEmitter>();
-			dust.AddComponent<ParticleAnimator>();
-			Add<ParticleEmitter>("TakaLokariKipina1", t);
-			Add<ParticleEmitter>("TakaLokariKipina2", t);
+			// The rear wheel's centre, which the drag bar follows (DragBarScript).
+			Obj("SpriteWheelRearA", wheelRear);
+			Emitter("WheelDustRear", t).gameObject.AddComponent<ParticleAnimator>();
+			Emitter("TakaLokariKipina1", t);
+			Emitter("TakaLokariKipina2", t);
 			Add<SpriteRenderer>("BrakingLight", t).sprite = Asset<Sprite>("BrakingLight");
 			// The loops CarScript plays while skidding, scraping, pedalling and braking.
 			foreach (string loop in new[] { "skidloop1", "skidloop2", "skidloop3", "scrapeloop1", "scrapeloopRim", "bicyclePedallingLoop1", "bicycleFreeLoop1", "brakingLoop1" })
@@ -99,16 +122,16 @@ namespace Player
 			}
 			else
 			{
-				Add<ParticleEmitter>("ExhaustParticles", t);
-				Add<ParticleEmitter>("ExhaustParticles2", t);
+				Emitter("ExhaustParticles", t);
+				Emitter("ExhaustParticles2", t);
 				// The engine that a held rev limiter blows up: its sprite (with two inner ones), explosion, sound and smoke.
 				Transform engine = Obj("Engine", t).transform;
 				Transform sprite = Add<SpriteRenderer>("EngineSprite", engine).transform;
 				sprite.GetComponent<SpriteRenderer>().sprite = Asset<Sprite>("Engine");
 				for (int i = 0; i < 2; i++) Add<SpriteRenderer>("EngineSprite" + i, sprite).sprite = Asset<Sprite>("Engine" + i);
-				Add<ParticleEmitter>("Explosion", engine).gameObject.AddComponent<ParticleRenderer>();
+				Emitter("Explosion", engine).gameObject.AddComponent<ParticleRenderer>();
 				Add<AudioSource>("ExplosionSound", engine).clip = Asset<AudioClip>("Explosion");
-				Add<ParticleEmitter>("ExplosionSmoke", engine).gameObject.AddComponent<ParticleRenderer>();
+				Emitter("ExplosionSmoke", engine).gameObject.AddComponent<ParticleRenderer>();
 			}
 		}
 	}

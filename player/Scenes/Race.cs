@@ -30,6 +30,16 @@ namespace Player
 			RaceEngineSound();
 			RaceControls();
 			Add<LapTimeManagerScript>("LapTimeManager");
+			// The engine that a held rev limiter heats up and blows (on a motorbike), and the rear tyre's smoke, which the bike
+			// loads from Resources: a legacy particle system, off until the tyre has burnt a while.
+			Add<EngineExplosion>("EngineExplosion");
+			foreach (string smoke in new[] { "WheelSmokeRear1Prefab", "WheelSmokeRear2Prefab" })
+			{
+				ParticleEmitter emitter = Emitter(smoke);
+				emitter.gameObject.AddComponent<ParticleAnimator>();
+				emitter.gameObject.AddComponent<ParticleRenderer>();
+				Resources.Prefabs[smoke] = EngineHost.MakeAsset(emitter.gameObject);
+			}
 			// After LapTimeManager, whose Start sets the rider pose this Start follows: two panels one width apart, and the
 			// helpers that follow the rider's height on track 7.
 			BackgroundScript background = Add<BackgroundScript>("Background");
@@ -40,21 +50,54 @@ namespace Player
 			background.b2.transform.position = new Vector3(background.dist, 0, 0);
 			background.helper1 = Obj("helper1", background.transform);
 			background.helper2 = Obj("helper2", background.transform);
-			// The road, its top at y 10 under the bike's wheels, on the layer the bike's rays look for.
-			GameObject ground = Obj("Ground");
-			ground.AddComponent<Collider>();
-			ground.layer = LayerMask.NameToLayer("ground");
-			ground.transform.position = new Vector3(0, 10, 0);
+			// The road, its top at y 10 under the bike's wheels, on the layer the bike's rays look for, and a stretch of dirt
+			// road where the rear wheel throws dirt (a wheel's ground as the player sets it), snowy on track 13.
+			TrackCollider("Ground", "ground");
+			TrackCollider("GroundDirt", "groundDirt1");
+			Add<DirtParticleWinter>("DirtParticleWinter").matDirtParticleWinter = Asset<Material>("DirtParticleWinter");
+			// The start and finish lines, the lights' dimmer, two obstacles on the road (hidden when the player removes them),
+			// the jumper thrown up once the bike passes it, and the drag bar that follows the rear wheel.
+			Add<StartLineScript>("StartLine").gameObject.AddComponent<Collider>();
+			Add<FinishLineScript>("FinishLine");
+			Add<DimTheLights>("DimTheLights");
+			RemoveObstacles obstacles = Add<RemoveObstacles>("RemoveObstacles");
+			for (int i = 0; i < 2; i++)
+			{
+				GameObject obstacle = TrackCollider("Obstacle" + i, "trackObject");
+				obstacle.transform.position = new Vector3(300 + 300 * i, 10, 0);
+				obstacle.AddComponent<SpriteRenderer>().sprite = Asset<Sprite>("Obstacle");
+				obstacles.listAllObstacles.Add(obstacle);
+			}
+			JumperScript jumper = Add<JumperScript>("Jumper");
+			jumper.gameObject.AddComponent<Rigidbody>();
+			jumper.gameObject.AddComponent<SpriteRenderer>().sprite = Asset<Sprite>("Jumper");
+			jumper.transform.position = new Vector3(100, 10.5f, 0);
+			Add<DragBarScript>("DragBar");
 		}
 
-		/// <summary>The camera that follows the bike; child 0 is the sun, child 1 holds the screams (its children 4 and 5) and the tyre burst (9).</summary>
+		/// <summary>A static collider at y 10 on a layer the race's scripts tell apart.</summary>
+		static GameObject TrackCollider(string name, string layer)
+		{
+			GameObject go = Obj(name);
+			go.AddComponent<Collider>();
+			go.layer = LayerMask.NameToLayer(layer);
+			go.transform.position = new Vector3(0, 10, 0);
+			return go;
+		}
+
+		/// <summary>
+		/// The camera that follows the bike; child 0 is the sun (over a sandy road), child 1 holds the screams (its children 4
+		/// and 5) and the tyre burst (9).
+		/// </summary>
 		static void RaceCamera()
 		{
 			GameObject camera = Obj("Main Camera");
 			camera.tag = "MainCamera";
 			camera.AddComponent<Camera>();
 			camera.AddComponent<CameraScript>();
-			Obj("Sun", camera.transform).AddComponent<Light>();
+			GameObject sun = Obj("Sun", camera.transform);
+			sun.AddComponent<Light>();
+			sun.AddComponent<SunScript>().roadType = RoadType.Sand;
 			Transform sounds = Obj("Sounds", camera.transform).transform;
 			for (int i = 0; i < 10; i++)
 			{

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's static services: Time (a fixed step per frame), Application
 // (scene loading, platform, OpenURL and Quit recorded), Screen, PlayerPrefs (kept in a file),
-// Input (set by the host between frames), Resources (blank placeholder assets), SceneManager,
-// AudioListener and Debug.
+// Input (set by the host between frames), Resources (the host's prefabs, else blank placeholder
+// assets), SceneManager, AudioListener and Debug.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -243,16 +243,23 @@ namespace UnityEngine
 		public static Touch[] touches { get { return current; } }
 	}
 
-	/// <summary>The art is not here: each load gives a blank placeholder asset of the asked type, named by its path.</summary>
+	/// <summary>
+	/// The art is not here: each load gives a blank placeholder asset of the asked type, named by its path, unless the
+	/// host's scene data holds a prefab at that path.
+	/// </summary>
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+		/// <summary>The prefabs under Resources folders, by path; set by the host's scene data. A load gives the asked component of one.</summary>
+		public static readonly Dictionary<string, GameObject> Prefabs = new Dictionary<string, GameObject>();
 
 		/// <summary>How many assets each folder holds, for LoadAll; set by the host's scene data.</summary>
 		public static readonly Dictionary<string, int> FolderSizes = new Dictionary<string, int>();
 
 		public static Object Load(string path, Type type)
 		{
+			if (Prefabs.TryGetValue(path, out GameObject prefab)) return prefab.GetComponent(type);
 			string key = type.FullName + ":" + path;
 			if (loaded.TryGetValue(key, out Object asset)) return asset;
 			if (typeof(Component).IsAssignableFrom(type))
