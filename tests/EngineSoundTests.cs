@@ -66,14 +66,14 @@ namespace Tests
 			PlayerPrefs.SetInt("ChosenTrack", 5);
 			EnterMenu();
 			Find<MenuEngineSound>("MenuEngineSound").BtnDown();
-			Find<Button>("BtnBack").onClick.Invoke(true);
+			Find<Button>("BtnBack").onClick.Invoke();
 			Frames(1);
 			Assert.Equal("MenuSelectBike", Application.loadedLevelName);
 			Assert.Equal(0, Count<EnginePreviewer>());
 
 			Application.LoadLevel("MenuEngineSound");
 			Frames(1);
-			Find<Button>("BtnNext").onClick.Invoke(true);
+			Find<Button>("BtnNext").onClick.Invoke();
 			Frames(1);
 			Assert.Equal("5", Application.loadedLevelName);
 			Assert.False(Active("EnginePreviewer"));

@@ -21,10 +21,10 @@ namespace Player
 			menu.listAllGts.Add(Pad("GtGauge", 272, 112, 256, 256));
 			Fill(menu);
 			// What the inspector wires: each button's click calls the menu's handler.
-			Btn("BtnBack").onClick.AddListener(on => menu.BtnBack());
-			Btn("BtnNext").onClick.AddListener(on => menu.BtnNext());
-			Btn("BtnUp").onClick.AddListener(on => menu.BtnUp());
-			Btn("BtnDown").onClick.AddListener(on => menu.BtnDown());
+			Btn("BtnBack").onClick.AddListener(() => menu.BtnBack());
+			Btn("BtnNext").onClick.AddListener(() => menu.BtnNext());
+			Btn("BtnUp").onClick.AddListener(() => menu.BtnUp());
+			Btn("BtnDown").onClick.AddListener(() => menu.BtnDown());
 		}
 
 		static Button Btn(string name)

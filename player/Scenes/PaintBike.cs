@@ -79,13 +79,13 @@ namespace Player
 			menu.tglTailBreakable.onValueChanged.AddListener(on => menu.BtnBreakableTail());
 			menu.tglMirrorRemove.onValueChanged.AddListener(on => menu.BtnRemoveMirror());
 			menu.tglHeadlightRemove.onValueChanged.AddListener(on => menu.BtnRemoveHeadlight());
-			(menu.btnArrowsPrev = Btn("btnArrowsPrev")).onClick.AddListener(on => menu.BtnRimOrPipePrev());
-			(menu.btnArrowsNext = Btn("btnArrowsNext")).onClick.AddListener(on => menu.BtnRimOrPipeNext());
-			Btn("BtnBack").onClick.AddListener(on => menu.BtnBack());
-			Btn("BtnNext").onClick.AddListener(on => menu.BtnNext());
-			Btn("BtnInfo").onClick.AddListener(on => menu.BtnInfo());
-			Btn("BtnOriginal").onClick.AddListener(on => menu.BtnOriginal());
-			Btn("BtnEx1").onClick.AddListener(on => menu.BtnEx1());
+			(menu.btnArrowsPrev = Btn("btnArrowsPrev")).onClick.AddListener(() => menu.BtnRimOrPipePrev());
+			(menu.btnArrowsNext = Btn("btnArrowsNext")).onClick.AddListener(() => menu.BtnRimOrPipeNext());
+			Btn("BtnBack").onClick.AddListener(() => menu.BtnBack());
+			Btn("BtnNext").onClick.AddListener(() => menu.BtnNext());
+			Btn("BtnInfo").onClick.AddListener(() => menu.BtnInfo());
+			Btn("BtnOriginal").onClick.AddListener(() => menu.BtnOriginal());
+			Btn("BtnEx1").onClick.AddListener(() => menu.BtnEx1());
 		}
 	}
 }

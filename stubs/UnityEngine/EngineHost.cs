@@ -72,7 +72,7 @@ namespace UnityEngine
 				Load(scene);
 			}
 			foreach (Component c in Live())
-				if (c is MonoBehaviour mb && mb.enabled && !lifeStarted.Contains(c) && awoken.Contains(c))
+				if (c is MonoBehaviour mb && mb.enabled && !lifeStarted.Contains(c) && awoken.Contains(c) && c.owner.activeInHierarchy)
 				{
 					lifeStarted.Add(c);
 					object result = Call(c, "Start");

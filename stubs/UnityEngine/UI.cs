@@ -53,7 +53,17 @@ namespace UnityEngine.UI
 
 	public sealed class Button : Selectable
 	{
-		public UIEvent<bool> onClick = new UIEvent<bool>();
+		/// <summary>A click carries no value.</summary>
+		public class ButtonClickedEvent
+		{
+			readonly List<Action> listeners = new List<Action>();
+
+			public void AddListener(Action listener) { listeners.Add(listener); }
+
+			public void Invoke() { foreach (Action listener in listeners.ToArray()) listener(); }
+		}
+
+		public ButtonClickedEvent onClick = new ButtonClickedEvent();
 	}
 
 	public sealed class Toggle : Selectable
