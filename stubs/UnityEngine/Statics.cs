@@ -41,8 +41,9 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		/// <summary>The game's platform; the host may set another to take the desktop branches.</summary>
-		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+		/// <summary>The game's platform, Android, unless UNITY_PLATFORM names another (e.g. LinuxPlayer for the desktop branches).</summary>
+		public static RuntimePlatform platform { get; set; } =
+			Enum.TryParse(Environment.GetEnvironmentVariable("UNITY_PLATFORM"), out RuntimePlatform named) ? named : RuntimePlatform.Android;
 		public static int targetFrameRate { get; set; } = -1;
 		public static int loadedLevel { get; private set; }
 		public static string loadedLevelName { get; private set; }
