@@ -1,6 +1,6 @@
 // Stand-in for the part of the Unity engine that runs a game: the scene's objects, the
 // MonoBehaviour life cycle called by name as Unity does (Awake, OnEnable, Start, FixedUpdate,
-// Update, LateUpdate, OnGUI, OnDisable, OnDestroy), coroutines and Invoke, scene loading from the
+// Update, LateUpdate, OnGUI, OnDisable, OnDestroy), coroutines, scene loading from the
 // host's scene data, Instantiate's deep copy and the fixed-step clock. The host (the player, or a
 // test) boots a scene, sets input between frames and calls Step for each frame.
 using System;
@@ -24,7 +24,6 @@ namespace UnityEngine
 
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly List<Invocation> invocations = new List<Invocation>();
 		static readonly List<KeyValuePair<Object, float>> timedDestroys = new List<KeyValuePair<Object, float>>();
 		static readonly HashSet<Component> lifeStarted = new HashSet<Component>();
 		static readonly HashSet<Component> awoken = new HashSet<Component>();
@@ -34,12 +33,6 @@ namespace UnityEngine
 		static string pendingScene;
 		static float fixedTimeLeft;
 
-		class Invocation
-		{
-			public MonoBehaviour owner;
-			public string method;
-			public float at, repeat;
-		}
 
 		/// <summary>Forgets every object and starts the clock again; then loads the scene at once.</summary>
 		public static void Boot(string scene)
@@ -47,10 +40,10 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToList()) Remove(go);
 			objects.Clear();
 			coroutines.Clear();
-			invocations.Clear();
 			timedDestroys.Clear();
 			Log.Clear();
 			Time.Reset();
+			Random.Reset();
 			Input.Reset();
 			GUI.drawn.Clear();
 			AudioListener.pause = false;
@@ -87,12 +80,10 @@ namespace UnityEngine
 				Time.inFixedStep = false;
 			}
 			Broadcast("Update");
-			RunInvocations();
-			RunCoroutines(false);
+			RunCoroutines();
 			Broadcast("LateUpdate");
 			GUI.BeginFrame();
 			Broadcast("OnGUI");
-			RunCoroutines(true);
 			foreach (var d in timedDestroys.Where(d => d.Value <= Time.time).ToList())
 			{
 				timedDestroys.Remove(d);
@@ -241,13 +232,6 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Calls a method by name with its arguments, as Invoke and StartCoroutine(string) do.</summary>
-		internal static object CallByName(MonoBehaviour owner, string name, object[] args)
-		{
-			MethodInfo m = owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return m == null ? null : m.Invoke(owner, args);
-		}
-
 		// ---- scenes
 
 		internal static void RequestLoad(string scene)
@@ -356,40 +340,27 @@ namespace UnityEngine
 			Sleep(c);
 			if (awoken.Remove(c)) Call(c, "OnDestroy");
 			lifeStarted.Remove(c);
-			invocations.RemoveAll(i => i.owner == c);
 			c.destroyed = true;
 			if (!(c is Transform)) c.owner.components.Remove(c);
 		}
 
-		// ---- coroutines and Invoke
+		// ---- coroutines
 
 		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { owner = owner };
-			co.stack.Push(routine);
+			Coroutine co = new Coroutine { owner = owner, routine = routine };
 			Advance(co);
 			if (!co.done) coroutines.Add(co);
 			return co;
 		}
 
-		internal static void StopCoroutine(MonoBehaviour owner, Coroutine routine)
-		{
-			foreach (Coroutine co in coroutines.Where(c => c.owner == owner && (routine == null || c == routine)).ToList())
-			{
-				co.done = true;
-				coroutines.Remove(co);
-			}
-		}
-
-		static void RunCoroutines(bool endOfFrame)
+		/// <summary>Resumes each coroutine after Update: one waiting on null every frame, one on WaitForSeconds once the game time is up.</summary>
+		static void RunCoroutines()
 		{
 			foreach (Coroutine co in coroutines.ToList())
 			{
 				if (co.done || co.owner.destroyed || !co.owner.owner.activeInHierarchy) continue;
-				object wait = co.stack.Peek().Current;
-				if ((wait is WaitForEndOfFrame) != endOfFrame) continue;
-				if (wait is WaitForSeconds && Time.time + 1e-4f < co.resumeAt) continue;
-				if (wait is Coroutine inner && !inner.done) continue;
+				if (co.routine.Current is WaitForSeconds && Time.time + 1e-4f < co.resumeAt) continue;
 				Advance(co);
 			}
 			coroutines.RemoveAll(c => c.done);
@@ -397,66 +368,16 @@ namespace UnityEngine
 
 		static void Advance(Coroutine co)
 		{
-			while (co.stack.Count > 0)
+			try
 			{
-				IEnumerator top = co.stack.Peek();
-				bool more;
-				try
-				{
-					more = top.MoveNext();
-				}
-				catch (Exception e)
-				{
-					LogException(e, co.owner.GetType().Name + " coroutine");
-					break;
-				}
-				if (!more)
-				{
-					co.stack.Pop();
-					continue;
-				}
-				if (top.Current is IEnumerator nested)
-				{
-					co.stack.Push(nested);
-					continue;
-				}
-				if (top.Current is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
-				return;
+				co.done = !co.routine.MoveNext();
 			}
-			co.done = true;
-		}
-
-		internal static void Invoke(MonoBehaviour owner, string method, float time, float repeat)
-		{
-			invocations.Add(new Invocation { owner = owner, method = method, at = Time.time + time, repeat = repeat });
-		}
-
-		internal static void CancelInvoke(MonoBehaviour owner, string method)
-		{
-			invocations.RemoveAll(i => i.owner == owner && (method == null || i.method == method));
-		}
-
-		internal static bool IsInvoking(MonoBehaviour owner, string method)
-		{
-			return invocations.Any(i => i.owner == owner && i.method == method);
-		}
-
-		static void RunInvocations()
-		{
-			foreach (Invocation i in invocations.Where(i => i.at <= Time.time + 1e-5f).ToList())
+			catch (Exception e)
 			{
-				if (i.repeat > 0) i.at += i.repeat;
-				else invocations.Remove(i);
-				if (i.owner.destroyed || !i.owner.isActiveAndEnabled) continue;
-				try
-				{
-					CallByName(i.owner, i.method, null);
-				}
-				catch (TargetInvocationException e)
-				{
-					LogException(e.InnerException, i.owner.GetType().Name + "." + i.method);
-				}
+				LogException(e, co.owner.GetType().Name + " coroutine");
+				co.done = true;
 			}
+			if (!co.done && co.routine.Current is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
 		}
 
 		// ---- Instantiate

@@ -195,10 +195,10 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random generator = new System.Random(1);
+		static System.Random generator;
 
-		/// <summary>Restarts the sequence, so a run can be repeated.</summary>
-		public static void InitState(int seed) { generator = new System.Random(seed); }
+		/// <summary>Each run of the game draws the same numbers, so a run can be repeated.</summary>
+		internal static void Reset() { generator = new System.Random(1); }
 
 		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
 

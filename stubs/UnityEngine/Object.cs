@@ -18,8 +18,6 @@ namespace UnityEngine
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
 
-		public int GetInstanceID() { return id; }
-
 		public override string ToString() { return name; }
 
 		internal Object Copy()
@@ -69,7 +67,6 @@ namespace UnityEngine
 			return copy;
 		}
 
-		public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]
@@ -161,8 +158,6 @@ namespace UnityEngine
 			foreach (Transform child in t) Collect(child, includeInactive, found);
 		}
 
-		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
-
 		public static GameObject Find(string name) { return EngineHost.Find(name); }
 
 		// Legacy shortcuts that old scripts still use.
@@ -172,8 +167,6 @@ namespace UnityEngine
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
-		public GUITexture guiTexture { get { return GetComponent<GUITexture>(); } }
-		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 	}
 
 	public class Component : Object
@@ -196,16 +189,12 @@ namespace UnityEngine
 
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
 
-		public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
-
 		public Renderer renderer { get { return owner.renderer; } }
 		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 		public Collider collider { get { return owner.collider; } }
 		public Camera camera { get { return owner.camera; } }
 		public ParticleEmitter particleEmitter { get { return owner.particleEmitter; } }
 		public GUIText guiText { get { return owner.guiText; } }
-		public GUITexture guiTexture { get { return owner.guiTexture; } }
-		public AudioSource audio { get { return owner.audio; } }
 	}
 
 	public class Behaviour : Component
@@ -223,31 +212,12 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isActiveAndEnabled { get { return enabledValue && owner.activeInHierarchy; } }
 	}
 
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine(this, routine); }
 
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return StartCoroutine((IEnumerator)EngineHost.CallByName(this, methodName, null));
-		}
-
-		public void StopCoroutine(Coroutine routine) { EngineHost.StopCoroutine(this, routine); }
-
-		public void StopAllCoroutines() { EngineHost.StopCoroutine(this, null); }
-
-		public void Invoke(string methodName, float time) { EngineHost.Invoke(this, methodName, time, -1); }
-
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineHost.Invoke(this, methodName, time, repeatRate); }
-
-		public void CancelInvoke() { EngineHost.CancelInvoke(this, null); }
-
-		public void CancelInvoke(string methodName) { EngineHost.CancelInvoke(this, methodName); }
-
-		public bool IsInvoking(string methodName) { return EngineHost.IsInvoking(this, methodName); }
 
 		public static void print(object message) { EngineHost.Log.Add(message == null ? "Null" : message.ToString()); }
 	}
@@ -257,7 +227,7 @@ namespace UnityEngine
 	public sealed class Coroutine : YieldInstruction
 	{
 		internal MonoBehaviour owner;
-		internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		internal IEnumerator routine;
 		internal bool done;
 		internal float resumeAt;
 	}
@@ -267,8 +237,4 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 }

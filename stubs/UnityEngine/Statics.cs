@@ -123,7 +123,7 @@ namespace UnityEngine
 					if (parts.Length < 3) continue;
 					string text = Uri.UnescapeDataString(parts[2]);
 					values[Uri.UnescapeDataString(parts[1])] = parts[0] == "int" ? int.Parse(text, CultureInfo.InvariantCulture)
-						: parts[0] == "float" ? float.Parse(text, CultureInfo.InvariantCulture) : (object)text;
+						: (object)float.Parse(text, CultureInfo.InvariantCulture);
 				}
 				return values;
 			}
@@ -143,11 +143,9 @@ namespace UnityEngine
 
 		public static void SetInt(string key, int value) { Set(key, value); }
 		public static void SetFloat(string key, float value) { Set(key, value); }
-		public static void SetString(string key, string value) { Set(key, value); }
 
 		public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
 		public static float GetFloat(string key, float defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-		public static string GetString(string key, string defaultValue = "") { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 
@@ -169,7 +167,7 @@ namespace UnityEngine
 			if (!dirty) return;
 			dirty = false;
 			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(FilePath)));
-			File.WriteAllLines(FilePath, Values.Select(p => (p.Value is int ? "int" : p.Value is float ? "float" : "string") + "\t"
+			File.WriteAllLines(FilePath, Values.Select(p => (p.Value is int ? "int" : "float") + "\t"
 				+ Uri.EscapeDataString(p.Key) + "\t" + Uri.EscapeDataString(Convert.ToString(p.Value, CultureInfo.InvariantCulture))));
 		}
 	}
@@ -180,7 +178,6 @@ namespace UnityEngine
 	{
 		public Vector2 position { get; internal set; }
 		public TouchPhase phase { get; internal set; }
-		public int fingerId { get; internal set; }
 	}
 
 	/// <summary>The host sets keys, the mouse and taps between frames; edges count from frame to frame.</summary>
@@ -219,7 +216,7 @@ namespace UnityEngine
 		/// <summary>A tap at a screen point: the touch begins next frame and ends the frame after.</summary>
 		public static void Tap(float x, float y)
 		{
-			taps.Add(new Touch { position = new Vector2(x, y), phase = TouchPhase.Began, fingerId = taps.Count });
+			taps.Add(new Touch { position = new Vector2(x, y), phase = TouchPhase.Began });
 		}
 
 		internal static void BeginFrame()
@@ -232,7 +229,7 @@ namespace UnityEngine
 			heldBefore.UnionWith(held);
 			current = taps.ToArray();
 			taps.RemoveAll(t => t.phase == TouchPhase.Ended);
-			for (int i = 0; i < taps.Count; i++) taps[i] = new Touch { position = taps[i].position, phase = TouchPhase.Ended, fingerId = taps[i].fingerId };
+			for (int i = 0; i < taps.Count; i++) taps[i] = new Touch { position = taps[i].position, phase = TouchPhase.Ended };
 		}
 
 		public static bool GetKey(string name) { return held.Contains(name); }

@@ -100,7 +100,6 @@ namespace UnityEngine
 	public sealed class RectTransform : Transform
 	{
 		public Vector2 anchoredPosition { get; set; }
-		public Vector2 sizeDelta { get; set; }
 
 		internal void TakeOver(Transform old)
 		{
