@@ -21,8 +21,12 @@ namespace Player
 			return Status();
 		}
 
-		/// <summary>Saves the prefs, as closing the app does.</summary>
-		public void Finish() { PlayerPrefs.Save(); }
+		/// <summary>Closes the app: the scene's objects are disabled (a race saves its record then), and the prefs saved.</summary>
+		public void Finish()
+		{
+			EngineHost.Shutdown();
+			PlayerPrefs.Save();
+		}
 
 		public string Run(string line)
 		{

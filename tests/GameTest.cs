@@ -26,7 +26,7 @@ namespace Tests
 		{
 			// The run ends before its prefs go: the objects it leaves are disabled now (a race saves its mode and record
 			// then), not when the next test boots its own run.
-			EngineHost.Boot("EmptySceneScript");
+			EngineHost.Shutdown();
 			Application.platform = RuntimePlatform.Android;
 			File.Delete(prefsFile);
 		}

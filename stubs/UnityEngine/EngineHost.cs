@@ -37,8 +37,7 @@ namespace UnityEngine
 		/// <summary>Forgets every object and starts the clock again; then loads the scene at once.</summary>
 		public static void Boot(string scene)
 		{
-			foreach (GameObject go in objects.ToList()) Remove(go);
-			objects.Clear();
+			Shutdown();
 			coroutines.Clear();
 			timedDestroys.Clear();
 			Log.Clear();
@@ -51,6 +50,13 @@ namespace UnityEngine
 			pendingScene = null;
 			fixedTimeLeft = 0;
 			Load(scene);
+		}
+
+		/// <summary>Ends the run as closing the app does: every object is disabled and destroyed.</summary>
+		public static void Shutdown()
+		{
+			foreach (GameObject go in objects.ToList()) Remove(go);
+			objects.Clear();
 		}
 
 		/// <summary>Runs one frame.</summary>
