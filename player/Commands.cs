@@ -134,7 +134,8 @@ namespace Player
 		{
 			GameObject first = GameObject.Find(a), second = GameObject.Find(b);
 			if (first == null || second == null) return "no active object " + (first == null ? a : b) + "\n";
-			EngineHost.SendTrigger(first, second, char.ToUpperInvariant(phase[0]) + phase.Substring(1));
+			if (!EngineHost.SendTrigger(first, second, char.ToUpperInvariant(phase[0]) + phase.Substring(1)))
+				return "nothing sent: " + a + " and " + b + " need an enabled collider each\n";
 			return "trigger " + a + " " + b + " " + phase + "\n";
 		}
 

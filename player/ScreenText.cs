@@ -14,7 +14,7 @@ namespace Player
 		/// <summary>How a component shows itself; null shows nothing.</summary>
 		public static readonly Dictionary<Type, Func<Component, string>> Describers = new Dictionary<Type, Func<Component, string>>
 		{
-			{ typeof(Text), c => "\"" + ((Text)c).text + "\"" + Tint(((Text)c).color) },
+			{ typeof(Text), c => ((Text)c).enabled ? "\"" + ((Text)c).text + "\"" + Tint(((Text)c).color) : null },
 			{ typeof(Image), c => ((Image)c).enabled ? "image " + Name(((Image)c).sprite) + Tint(((Image)c).color) : null },
 			{ typeof(Button), c => ((Button)c).interactable ? "button" : "button (disabled)" },
 			{ typeof(Toggle), c => "toggle " + (((Toggle)c).isOn ? "on" : "off") },
@@ -32,6 +32,7 @@ namespace Player
 			{ typeof(ParticleRenderer), c => ((ParticleRenderer)c).material ? "particle material " + Name(((ParticleRenderer)c).material) : null },
 			{ typeof(Light), c => ((Light)c).enabled ? "light intensity " + Number(((Light)c).intensity) : null },
 			{ typeof(CameraScript), c => ((CameraScript)c).target ? "camera following " + ((CameraScript)c).target.name + " at " + Vector(c.transform.position) : null },
+			{ typeof(HairDriverMenuScript), c => "ponytail at " + Vector(c.transform.localPosition) },
 			{ typeof(BackgroundScript), c => "panels at " + Vector(((BackgroundScript)c).b1.transform.position) + " and " + Vector(((BackgroundScript)c).b2.transform.position) },
 		};
 

@@ -74,6 +74,16 @@ public class TouchInputScript : MonoBehaviour
 		ButtonPauseHeight = 0.15f;
 		if (GUI.Button(new Rect(sw * 0.91f, sh * 0.01f, sw * ButtonPauseWidth, sh * ButtonPauseHeight), TextureButtonPause, StyleButtonPause))
 		{
+			if (GamePaused)
+			{
+				Time.timeScale = DefaultTimeScale;
+				GamePaused = false;
+			}
+			else
+			{
+				Time.timeScale = 0;
+				GamePaused = true;
+			}
 		}
 
 		//Button Back

@@ -19,6 +19,7 @@ namespace Tests
 		{
 			Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
 			Environment.SetEnvironmentVariable("TZ", "Etc/UTC");
+			Environment.SetEnvironmentVariable("SIM_COUNTRY", null);
 			PlayerPrefs.Reload();
 		}
 

@@ -137,6 +137,9 @@ namespace Tests
 			Assert.False(Active("Bike3/BikePipes/PipeNearSide"));
 			Assert.Equal("Pipes/Pipe1Part2", Find<SpriteRenderer>("Bike3/BikePipes/PipeFarSide/PipeFarSidePart2").sprite.name);
 			Assert.Equal(3, Enumerable.Range(0, 8).Count(i => Active("gtPartNumber" + i)));
+			// The reset hides the arrows' label.
+			menu.BtnOriginal();
+			Assert.DoesNotContain("txtArrows:", ScreenText.Show());
 		}
 
 		[Fact]

@@ -13,8 +13,12 @@ namespace Tests
 			PlayerPrefs.SetInt("MaleOrFemaleDriver", 1);
 			CarScript bike = EnterRace(6);
 			string driver = Shown("Bike0/BikerPos0/Body/Part0"), passenger = Shown("Bike0/PassengerPos0/Body/Part0");
+			// A pose not ridden has its colliders off: its body meets nothing.
+			Assert.False(Trigger("Bike0/BikerPos3/Body", "Ground"));
+			Frames(2);
+			Assert.True(Active("Bike0/BikerPos0"));
 			// The driver's body hits the road; the passenger follows the driver off.
-			Trigger("Bike0/BikerPos0/Body", "Ground");
+			Assert.True(Trigger("Bike0/BikerPos0/Body", "Ground"));
 			Frames(2);
 			Assert.False(Active("Bike0/BikerPos0") || Active("Bike0/PassengerPos0"));
 			Assert.Equal(driver, Shown("BikerRagdoll/Body/Part0"));

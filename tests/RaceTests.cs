@@ -45,10 +45,10 @@ namespace Tests
 			}
 		}
 
-		/// <summary>What the physics engine sends when A's collider enters (stays in, exits) B's.</summary>
-		protected static void Trigger(string a, string b, string phase = "Enter")
+		/// <summary>What the physics engine sends when A's collider enters (stays in, exits) B's; false when nothing was sent.</summary>
+		protected static bool Trigger(string a, string b, string phase = "Enter")
 		{
-			EngineHost.SendTrigger(GameObject.Find(a), GameObject.Find(b), phase);
+			return EngineHost.SendTrigger(GameObject.Find(a), GameObject.Find(b), phase);
 		}
 
 		protected static TouchManager2Script Controls { get { return Find<TouchManager2Script>("TouchManager2"); } }

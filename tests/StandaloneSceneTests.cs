@@ -90,9 +90,21 @@ namespace Tests
 			Assert.True(AudioListener.pause);
 			Frames(1);
 			Assert.False(pad.BrakePedalTouched);
+			// Pause stops the clock and shows its text; a second press resumes; Back quits from the paused state too.
+			Input.Tap(760, 440);
+			Frames(3);
+			Assert.Equal(0, Time.timeScale);
+			Assert.Contains(GUI.drawn, line => line.StartsWith("texture GamePaused"));
+			Input.Tap(760, 440);
+			Frames(3);
+			Assert.Equal(1, Time.timeScale);
+			Assert.DoesNotContain(GUI.drawn, line => line.StartsWith("texture GamePaused"));
+			Input.Tap(760, 440);
+			Frames(2);
 			Input.Tap(690, 440);
 			Frames(2);
 			Assert.True(Application.hasQuit);
+			Assert.Equal(1, Time.timeScale);
 		}
 
 		[Fact]
@@ -159,6 +171,7 @@ namespace Tests
 			GameObject head = GameObject.Find("Head");
 			Transform ponytail = GameObject.Find("Head/HairDriverMenuScript").transform;
 			Assert.Equal(new Vector3(-0.215f, -0.3f, 0), ponytail.localPosition);
+			Assert.Contains("Head/HairDriverMenuScript: ponytail at -0.215,-0.3,0\n", ScreenText.Show());
 			Assert.Same(head.GetComponent<Rigidbody>(), Find<HingeJoint>("HeadAndHair").connectedBody);
 		}
 	}

@@ -146,10 +146,12 @@ namespace Tests
 		}
 
 		[Theory]
-		[InlineData("Europe/Berlin", true)]
-		[InlineData("America/New_York", false)]
-		public void CookieDialogFollowsTheDeviceTimeZone(string zone, bool shown)
+		[InlineData("", "Europe/Berlin", true)]
+		[InlineData("us", "America/New_York", false)]
+		[InlineData("de", "America/New_York", true)]
+		public void CookieDialogFollowsTheDeviceSimCountryAndTimeZone(string sim, string zone, bool shown)
 		{
+			Environment.SetEnvironmentVariable("SIM_COUNTRY", sim);
 			Environment.SetEnvironmentVariable("TZ", zone);
 			StartGame();
 			Assert.Equal(shown, Active("DialogCookie"));

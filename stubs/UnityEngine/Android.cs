@@ -1,6 +1,7 @@
-// Stand-in for Unity's bridge to Android's Java classes on a phone with no SIM card: the time zone
-// comes from this machine (TZ, else the local zone); the telephony service answers as Android does
-// without a SIM or network, and any call it cannot answer throws, as on a device without it.
+// Stand-in for Unity's bridge to Android's Java classes on a phone: the time zone comes from this
+// machine (TZ, else the local zone); the telephony service answers the SIM and network country from
+// SIM_COUNTRY (lower case, as Android gives it), empty as Android does without a SIM or network when
+// unset, and any call it cannot answer throws, as on a device without it.
 using System;
 
 namespace UnityEngine
@@ -22,7 +23,7 @@ namespace UnityEngine
 			if (className == "android.app.Activity" && methodName == "getSystemService" && "phone".Equals(args[0]))
 				result = new AndroidJavaObject("android.telephony.TelephonyManager");
 			else if (className == "android.telephony.TelephonyManager" && (methodName == "getSimCountryIso" || methodName == "getNetworkCountryIso"))
-				result = "";
+				result = Environment.GetEnvironmentVariable("SIM_COUNTRY") ?? "";
 			else if (className == "android.telephony.TelephonyManager" && methodName == "getPhoneType")
 				result = 0;
 			else if (className == "java.util.TimeZone" && methodName == "getID")

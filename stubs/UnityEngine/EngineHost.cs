@@ -213,16 +213,24 @@ namespace UnityEngine
 			Log.Add(e.GetType().Name + ": " + e.Message + " (in " + where + ") " + at);
 		}
 
-		/// <summary>What the physics engine sends when two colliders meet: OnTrigger{Enter,Stay,Exit} to the scripts of both.</summary>
-		public static void SendTrigger(GameObject a, GameObject b, string phase)
+		/// <summary>What the physics engine sends when two enabled colliders on active objects meet: OnTrigger{Enter,Stay,Exit}
+		/// to the scripts of both. False when either has none, and nothing is sent.</summary>
+		public static bool SendTrigger(GameObject a, GameObject b, string phase)
 		{
-			Send(a, b, "OnTrigger" + phase);
-			Send(b, a, "OnTrigger" + phase);
+			Collider first = EnabledCollider(a), second = EnabledCollider(b);
+			if (first == null || second == null) return false;
+			Send(a, second, "OnTrigger" + phase);
+			Send(b, first, "OnTrigger" + phase);
+			return true;
 		}
 
-		static void Send(GameObject to, GameObject other, string message)
+		static Collider EnabledCollider(GameObject go)
 		{
-			Collider collider = other.GetComponent<Collider>();
+			return go.activeInHierarchy ? go.GetComponents(typeof(Collider)).Cast<Collider>().FirstOrDefault(c => c.enabled) : null;
+		}
+
+		static void Send(GameObject to, Collider collider, string message)
+		{
 			foreach (Component c in to.components.ToList())
 			{
 				if (!(c is MonoBehaviour mb) || !mb.enabled || !to.activeInHierarchy) continue;
