@@ -238,7 +238,7 @@ namespace Tests
 			Assert.Equal(0, PlayerPrefs.GetInt("SfxOn", 1));
 			Controls.BtnRateClicked();
 			Assert.Equal(1, PlayerPrefs.GetInt("PlayerHasRated"));
-			Assert.Single(Application.OpenedUrls);
+			Assert.StartsWith("market://", Assert.Single(Application.OpenedUrls));
 
 			Controls.BtnTryAgainClicked();
 			Frames(1);

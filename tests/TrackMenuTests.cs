@@ -175,14 +175,5 @@ namespace Tests
 			Assert.Equal(2, AdMobAndroid.interstitialsRequested);
 			Assert.Equal(1, Count<InterstitialAndRating>());
 		}
-
-		[Fact]
-		public void RatingStoresTheFlagAndOpensTheStore()
-		{
-			StartGame();
-			InterstitialAndRating.RateTheGame();
-			Assert.Equal(1, PlayerPrefs.GetInt("PlayerHasRated"));
-			Assert.StartsWith("market://", Application.OpenedUrls[0]);
-		}
 	}
 }

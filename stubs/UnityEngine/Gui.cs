@@ -13,7 +13,7 @@ namespace UnityEngine
 
 	public class Texture2D : Texture { }
 
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { ScaleToFit }
 
 	[System.Serializable]
 	public class GUIStyle

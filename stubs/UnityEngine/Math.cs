@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's value types and maths helpers (Vector2, Vector3, Quaternion,
-// Color, Color32, Rect, Matrix4x4, Mathf, Random), with Unity's conventions: degrees, euler
+// Color, Color32, Rect, Mathf, Random), with Unity's conventions: degrees, euler
 // angles applied Z then X then Y, Mathf.Sign(0) == 1, Random.Range's int maximum exclusive.
 using System;
 
@@ -49,7 +49,6 @@ namespace UnityEngine
 		public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
 		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
-		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).sqrMagnitude < 1e-10f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 		public override bool Equals(object o) { return o is Vector3 v && this == v; }
@@ -168,10 +167,6 @@ namespace UnityEngine
 		public bool Contains(Vector2 point) { return point.x >= x && point.x < x + width && point.y >= y && point.y < y + height; }
 
 		public override string ToString() { return "(x:" + x.ToString("0.#") + ", y:" + y.ToString("0.#") + ", w:" + width.ToString("0.#") + ", h:" + height.ToString("0.#") + ")"; }
-	}
-
-	public struct Matrix4x4
-	{
 	}
 
 	public static class Mathf

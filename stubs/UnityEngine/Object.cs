@@ -100,8 +100,6 @@ namespace UnityEngine
 
 		public string tag { get; set; } = "Untagged";
 
-		public bool activeSelf { get { return activeSelfValue; } }
-
 		public bool activeInHierarchy
 		{
 			get { return activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }

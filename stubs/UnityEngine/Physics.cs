@@ -13,7 +13,6 @@ namespace UnityEngine
 	[Flags]
 	public enum RigidbodyConstraints
 	{
-		None = 0,
 		FreezePositionX = 2,
 		FreezePositionZ = 8,
 		FreezeRotationX = 16,
@@ -35,7 +34,7 @@ namespace UnityEngine
 		public Vector3 force, torque;
 		public int forceFrame { get; private set; } = -1;
 
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+		public Vector3 position { get { return transform.position; } }
 
 		void Begin()
 		{
@@ -118,7 +117,7 @@ namespace UnityEngine
 
 	public static class Physics
 	{
-		public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
+		public static Vector3 gravity { get; } = new Vector3(0, -9.81f, 0);
 
 		/// <summary>Collisions are not simulated, so there is nothing to ignore.</summary>
 		public static void IgnoreLayerCollision(int layer1, int layer2) { }
@@ -209,6 +208,6 @@ namespace UnityEngine
 
 namespace UnityEngine.EventSystems
 {
-	/// <summary>Unity's UI event dispatcher; the player's `call` command does its work here.</summary>
+	/// <summary>Unity's UI event dispatcher: here only for the `using UnityEngine.EventSystems` in DriverBodyMenu.cs.</summary>
 	public class EventSystem : MonoBehaviour { }
 }

@@ -37,7 +37,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum RuntimePlatform { WindowsEditor = 7, LinuxPlayer = 13, Android = 11 }
+	public enum RuntimePlatform { LinuxPlayer = 13, Android = 11 }
 
 	public static class Application
 	{
@@ -83,8 +83,8 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width { get; set; } = 800;
-		public static int height { get; set; } = 480;
+		public static int width { get; } = 800;
+		public static int height { get; } = 480;
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 	}
 
@@ -147,15 +147,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
 		public static float GetFloat(string key, float defaultValue = 0) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-
-		public static void DeleteAll()
-		{
-			Values.Clear();
-			dirty = true;
-			Save();
-		}
-
 		public static void Save()
 		{
 			dirty = true;
@@ -172,7 +163,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Ended }
 
 	public struct Touch
 	{
