@@ -397,13 +397,14 @@ public class ColliderShin1Script : MonoBehaviour
 					pos2.y = newpY;
 					scriptForCar.bikerRagdoll.transform.position = pos2;
 					scriptForCar.bikerRagdoll.transform.rotation = rot;
-					// The shin keys its first-hit check on raceFinishedForPlayer rather than
-					// driverDropped, and never sets driverDropped itself. So a shin hit alone does
-					// not make the passenger head drop the passenger, and it plays no scream.
-					if (!lapTimeManager.raceFinishedForPlayer) {
+					// The shin shares the driverDropped first-hit check with the body and head
+					// colliders and sets it too, so the passenger head drops the passenger. It
+					// plays no scream.
+					if (!lapTimeManager.driverDropped) {
 						lapTimeManager.scriptForCamera.target = scriptForCar.bikerRagdoll.transform;
 						scriptForCar.EndGame();
 					}
+					lapTimeManager.driverDropped = true;
 				}
 			}
 		}

@@ -39,6 +39,13 @@ namespace Tests
 			Assert.StartsWith("camera following BikerRagdoll", Shown("Main Camera"));
 			Assert.False(bike.inputEnabled);
 			Assert.True(Active("TouchManager2/btnTryAgain"));
+
+			// The driver's shin on the road throws the passenger off with the driver.
+			Controls.BtnTryAgainClicked();
+			Frames(106);
+			Assert.True(Trigger("Bike0/BikerPos0/Shin1/ExtraCollider7", "Ground"));
+			Frames(2);
+			Assert.False(Active("Bike0/BikerPos0") || Active("Bike0/PassengerPos0"));
 		}
 
 		[Fact]
