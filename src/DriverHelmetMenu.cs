@@ -196,8 +196,8 @@ public class DriverHelmetMenu : MonoBehaviour {
 		
 		listCurrentColorValueArrays = new List<float[]>();
 		
-		// Parts from maxColorableRends up to maxRends keep no stored colour; ApplyColors and the
-		// preset setters leave their tint alone.
+		// Parts from maxColorableRends up to maxRends keep no stored colour; ApplyColors resets
+		// their tint to white and the preset setters leave it alone.
 		for (int i = 0; i < maxColorableRends; i++) {
 			if (_maleOrFemale == 0) {
 									// PlayerPrefs key is gender prefix + head index + part index +
@@ -234,6 +234,9 @@ public class DriverHelmetMenu : MonoBehaviour {
 	public void ApplyColors () {
 		for (int i = 0; i < maxColorableRends; i++) {
 			listRends[i].color = new Color(listCurrentColorValueArrays[i][0], listCurrentColorValueArrays[i][1], listCurrentColorValueArrays[i][2], 1.0f);
+		}
+		for (int i = maxColorableRends; i < listRends.Count; i++) {
+			listRends[i].color = Color.white;
 		}
 	}
 	public void ApplySortingOrders () {

@@ -126,7 +126,10 @@ namespace Tests
 		public void ArrowsStepThroughThePickedBodyPartsStylesClampedAtBothEnds()
 		{
 			MenuPaintRiders menu = EnterRiderMenu();
-			for (int i = 0; i < 5; i++) menu.BtnArrowNext();
+			for (int i = 0; i < 3; i++) menu.BtnArrowNext();
+			// Helmet 4 tints three parts; the two after them are left untinted, not in helmet 3's colours.
+			Assert.Equal(Color.white, Find<SpriteRenderer>("Bike0/BikerPos0/Head/Part3").color);
+			for (int i = 0; i < 2; i++) menu.BtnArrowNext();
 			Assert.Equal("Helmet 5", Arrows());
 			Assert.Equal("MaleHelmet4_0", Shown("Bike0/BikerPos0/Head/Part0"));
 
