@@ -188,6 +188,9 @@ public class DriverNoHelmetHatMenu:MonoBehaviour{
 		for(int i = 0; i < maxColorableRends; i++){
 			listRends[i].color = new Color(listCurrentColorValueArrays[i][0], listCurrentColorValueArrays[i][1], listCurrentColorValueArrays[i][2], 1f);
 		}
+		for(int i = maxColorableRends; i < listRends.Count; i++){
+			listRends[i].color = Color.white;
+		}
 	}
 
 	/// <summary>
