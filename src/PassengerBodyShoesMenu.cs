@@ -341,6 +341,9 @@ public class PassengerBodyShoesMenu : MonoBehaviour
 			Color colorToApply = new Color( _compValueRed, _compValueGreen, _compValueBlue, 1.0f );
 			
 			listRends[ _currentPartInd ].color = colorToApply;
+			
+			// Part 0 covers both shoes, so shoe2 (index 3) follows shoe1.
+			if( _currentPartInd == 0 ) listRends[ 3 ].color = colorToApply;
 		}
 	} 
 	
