@@ -305,8 +305,9 @@ public class DriverBodyShoesMenu : MonoBehaviour
 			
 			Color color = new Color(_compValueRed, _compValueGreen, _compValueBlue, 1);
 			// _currentPartInd indexes listRends directly. Index 0 is the first shoe and 3 is the
-			// second, so a call for one part leaves the other leg's shoe unchanged.
+			// second, which follows part 0 as in ApplyColors.
 			listRends[_currentPartInd].color = color;
+			if (_currentPartInd == 0) listRends[3].color = color;
 		}
 	}
 	

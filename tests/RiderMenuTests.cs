@@ -156,7 +156,8 @@ namespace Tests
 		[Fact]
 		public void TouchingAPartNumberPopsThatPartAndTheSlidersRecolourIt()
 		{
-			EnterRiderMenu();
+			PlayerPrefs.SetInt("Heads", 2);
+			MenuPaintRiders menu = EnterRiderMenu();
 			Transform visor = GameObject.Find("Bike0/BikerPos0/Head/Part1").transform;
 			Input.Tap(515, 325);
 			Frames(2);
@@ -172,6 +173,19 @@ namespace Tests
 			Frames(2);
 			Input.SetMouse(490, 273, false);
 			Assert.Equal(new Color(0.2f, 0.975f, 0.975f), visor.GetComponent<SpriteRenderer>().color);
+
+			// The shoes' one part is both shoes.
+			foreach (string rider in new[] { "BikerPos0", "PassengerPos0" })
+			{
+				if (rider == "PassengerPos0") menu.BtnPassenger();
+				menu.BtnBody();
+				menu.BtnBodyShoes();
+				Frames(1);
+				Input.SetMouse(490, 273, true);
+				Frames(2);
+				Input.SetMouse(490, 273, false);
+				Assert.Equal(0.2f, Find<SpriteRenderer>("Bike0/" + rider + "/Shin2/shoe2").color.r);
+			}
 		}
 
 		[Fact]
