@@ -219,6 +219,9 @@ public class PassengerHelmetMenu : MonoBehaviour
 		for(i = 0; i < maxColorableRends; i++){
 			listRends[i].color = new Color(listCurrentColorValueArrays[i][0] , listCurrentColorValueArrays[i][1] , listCurrentColorValueArrays[i][2], 1f);
 		}
+		for(; i < listRends.Count; i++){
+			listRends[i].color = Color.white;
+		}
 	}
 		
 	virtual public void  ApplySortingOrders (){
