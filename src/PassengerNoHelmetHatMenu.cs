@@ -95,7 +95,7 @@ public class PassengerNoHelmetHatMenu : UnityEngine.MonoBehaviour
 			listRends.Add((SpriteRenderer)b.GetComponent(typeof(SpriteRenderer)));
 		}
 		// The shadow gets sorting order 10, below every hat part, so it draws under the hat. Its
-		// index is maxRends - 1, past any maxColorableRends, so ApplyColors never tints it.
+		// index is maxRends - 1, past any maxColorableRends, so ApplyColors leaves it untinted.
 		GameObject	hatShadow	=	new GameObject("hatShadow");
 		hatShadow.AddComponent(typeof(SpriteRenderer));
 		hatShadow.transform.parent	=	hatGo.transform;
@@ -214,6 +214,8 @@ public class PassengerNoHelmetHatMenu : UnityEngine.MonoBehaviour
 	{
 		for	(int	i	=	0;	i	<	maxColorableRends;	i++)
 			listRends[i].color	=	new Color(listCurrentColorValueArrays[i][0], listCurrentColorValueArrays[i][1], listCurrentColorValueArrays[i][2], 1f);
+		for	(int	i	=	maxColorableRends;	i	<	listRends.Count;	i++)
+			listRends[i].color	=	Color.white;
 	}
 	
 	public	virtual	void	UpdateNoHelmetHat(int	_chosenNoHelmetHatInd, int	_maleOrFemale)
