@@ -103,8 +103,7 @@ public class DriverBodyUpperMenu : MonoBehaviour
 	{
 		listDftColorValueArrays = new System.Collections.Generic.List<float[]>();
 		listEx1ColorValueArrays = new System.Collections.Generic.List<float[]>();
-		int _0024value = _chosenBodyUpperInd;
-		if (_0024value == 0)
+		if (_chosenBodyUpperInd == 0)
 		{
 			listDftColorValueArrays.Add(new float[3] { 0.14f, 0.478f, 0.717f });
 			listDftColorValueArrays.Add(new float[3] { 0.975f, 0.975f, 0.975f });
@@ -113,7 +112,7 @@ public class DriverBodyUpperMenu : MonoBehaviour
 			listEx1ColorValueArrays.Add(new float[3] { 0.975f, 0.975f, 0.975f });
 			listEx1ColorValueArrays.Add(new float[3] { 0.8f, 0.55f, 0.24f });
 		}
-		else if (_0024value == 1)
+		else if (_chosenBodyUpperInd == 1)
 		{
 			listDftColorValueArrays.Add(new float[3] { 0.975f, 0.975f, 0.975f });
 			listDftColorValueArrays.Add(new float[3] { 0.25f, 0.25f, 0.25f });
@@ -122,7 +121,7 @@ public class DriverBodyUpperMenu : MonoBehaviour
 			listEx1ColorValueArrays.Add(new float[3] { 0.975f, 0.975f, 0.975f });
 			listEx1ColorValueArrays.Add(new float[3] { 0.925f, 0.75f, 0.7f });
 		}
-		else if (_0024value == 2)
+		else if (_chosenBodyUpperInd == 2)
 		{
 			listDftColorValueArrays.Add(new float[3] { 0.46f, 0.58f, 0.16f });
 			listDftColorValueArrays.Add(new float[3] { 0.925f, 0.275f, 0.16f });
@@ -131,7 +130,7 @@ public class DriverBodyUpperMenu : MonoBehaviour
 			listEx1ColorValueArrays.Add(new float[3] { 0.25f, 0.725f, 0.46f });
 			listEx1ColorValueArrays.Add(new float[3] { 0.925f, 0.75f, 0.7f });
 		}
-		else if (_0024value == 3)
+		else if (_chosenBodyUpperInd == 3)
 		{
 			listDftColorValueArrays.Add(new float[3] { 0.26f, 0.56f, 0.85f });
 			listDftColorValueArrays.Add(new float[3] { 0.925f, 0.275f, 0.16f });
@@ -309,8 +308,7 @@ public class DriverBodyUpperMenu : MonoBehaviour
 	public virtual void InitGroupsOfRendsSorted(int _chosenBodyUpperInd)
 	{
 		listGroupsOfRendsSorted = new System.Collections.Generic.List<System.Collections.Generic.List<SpriteRenderer>>();
-		int _0024value = _chosenBodyUpperInd;
-		if (_0024value == 0)
+		if (_chosenBodyUpperInd == 0)
 		{
 			maxGroupsOfPartsSorted = 3;
 			InitListGroupsOfBodyRends();
@@ -321,7 +319,7 @@ public class DriverBodyUpperMenu : MonoBehaviour
 			listGroupsOfRendsSorted[2].Add(listRendsForeArm1[0]);
 			listGroupsOfRendsSorted[2].Add(listRendsForeArm2[0]);
 		}
-		else if (_0024value == 1)
+		else if (_chosenBodyUpperInd == 1)
 		{
 			maxGroupsOfPartsSorted = 3;
 			InitListGroupsOfBodyRends();
@@ -333,7 +331,7 @@ public class DriverBodyUpperMenu : MonoBehaviour
 			listGroupsOfRendsSorted[2].Add(listRendsForeArm1[0]);
 			listGroupsOfRendsSorted[2].Add(listRendsForeArm2[0]);
 		}
-		else if (_0024value == 2)
+		else if (_chosenBodyUpperInd == 2)
 		{
 			maxGroupsOfPartsSorted = 3;
 			InitListGroupsOfBodyRends();
@@ -346,7 +344,7 @@ public class DriverBodyUpperMenu : MonoBehaviour
 			listGroupsOfRendsSorted[2].Add(listRendsForeArm1[1]);
 			listGroupsOfRendsSorted[2].Add(listRendsForeArm2[1]);
 		}
-		else if (_0024value == 3)
+		else if (_chosenBodyUpperInd == 3)
 		{
 			maxGroupsOfPartsSorted = 5;
 			InitListGroupsOfBodyRends();
@@ -358,7 +356,7 @@ public class DriverBodyUpperMenu : MonoBehaviour
 			listGroupsOfRendsSorted[4].Add(listRendsForeArm1[0]);
 			listGroupsOfRendsSorted[4].Add(listRendsForeArm2[0]);
 		}
-		else if (_0024value == 4)
+		else if (_chosenBodyUpperInd == 4)
 		{
 			maxGroupsOfPartsSorted = 2;
 			InitListGroupsOfBodyRends();
