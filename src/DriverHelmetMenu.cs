@@ -225,7 +225,7 @@ public class DriverHelmetMenu : MonoBehaviour {
 		// The helmet sprite list may not exceed maxRends entries; renderers beyond its count keep
 		// their state and are not re-enabled here.
 		foreach (Sprite _sprite in listHelmet) {
-			listRends[i].sprite = _sprite as Sprite;	
+			listRends[i].sprite = _sprite;	
 			i++;
 			listRends[i - 1].enabled = true;
 		}

@@ -173,7 +173,7 @@ public class DriverNoHelmetGlassesTrack : MonoBehaviour
 		{
 			// Alpha is always fully opaque, and only the first maxColorableRends renderers are
 			// tinted.
-			listRends[i].color = new Color(listCurrentColorValueArrays[i][0], listCurrentColorValueArrays[i][1], listCurrentColorValueArrays[i][2], (float)1);
+			listRends[i].color = new Color(listCurrentColorValueArrays[i][0], listCurrentColorValueArrays[i][1], listCurrentColorValueArrays[i][2], 1f);
 		}
 	}
 	public virtual void DisablePosRend(int _driverPosInd)
