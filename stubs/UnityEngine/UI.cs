@@ -42,7 +42,7 @@ namespace UnityEngine.UI
 	}
 
 	/// <summary>What the inspector wires to a UI event: listeners called in order.</summary>
-	public class UIEvent<T>
+	public class UnityEvent<T>
 	{
 		readonly List<Action<T>> listeners = new List<Action<T>>();
 
@@ -70,7 +70,7 @@ namespace UnityEngine.UI
 	{
 		bool isOnValue = true;
 		public ToggleGroup group;
-		public UIEvent<bool> onValueChanged = new UIEvent<bool>();
+		public UnityEvent<bool> onValueChanged = new UnityEvent<bool>();
 
 		public bool isOn
 		{
