@@ -102,7 +102,7 @@ public class DriverNoHelmetGlassesMenu : MonoBehaviour
 	{
 		listCurrentColorValueArrays = new List<float[]>();
 		// For style 0, maxColorableRends is 0, so no current colours are read and ApplyColors
-		// leaves the renderer's colour unchanged.
+		// leaves the renderer untinted.
 		for( var x = 0; x < maxColorableRends; x++)
 		{
 			// Only 0 (male) and 1 (female) load colours. Any other value leaves the list short
@@ -154,6 +154,10 @@ public class DriverNoHelmetGlassesMenu : MonoBehaviour
 		{
 			listRends[i].color = new Color(listCurrentColorValueArrays[i][0], listCurrentColorValueArrays[i][1],
 			listCurrentColorValueArrays[i][2], 1);
+		}
+		for(int i = maxColorableRends; i < listRends.Count; i ++)
+		{
+			listRends[i].color = Color.white;
 		}
 	}
 	public virtual void  UpdateNoHelmetGlasses( int _chosenNoHelmetGlassesInd,  int _maleOrFemale)

@@ -155,6 +155,9 @@ public class PassengerNoHelmetGlassesMenu : MonoBehaviour {
 										   listCurrentColorValueArrays[i][1], 
 										   listCurrentColorValueArrays[i][2], 1.0f);							   
 		}
+		for(int i = maxColorableRends; i < listRends.Count; i++) {
+			listRends[i].color = Color.white;
+		}
 	}
 	
 	public virtual void UpdateNoHelmetGlasses(int _chosenPassengerNoHelmetGlassesInd, int _maleOrFemale) {

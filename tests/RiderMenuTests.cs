@@ -125,6 +125,7 @@ namespace Tests
 		[Fact]
 		public void ArrowsStepThroughThePickedBodyPartsStylesClampedAtBothEnds()
 		{
+			PlayerPrefs.SetInt("Heads", 2);
 			MenuPaintRiders menu = EnterRiderMenu();
 			for (int i = 0; i < 3; i++) menu.BtnArrowNext();
 			// Helmet 4 tints three parts; the two after them are left untinted, not in helmet 3's colours.
@@ -151,6 +152,17 @@ namespace Tests
 			menu.BtnArrowNext();
 			Assert.Equal("Shoes 2", Arrows());
 			Assert.Equal("MaleShoe1_0", Shown("Bike0/BikerPos0/Shin1/shoe1"));
+
+			// Glasses 1 are tinted; glasses 0, which take no colour, are left untinted, not in glasses 1's colour.
+			foreach (string rider in new[] { "BikerPos0", "PassengerPos0" })
+			{
+				if (rider == "PassengerPos0") menu.BtnPassenger();
+				menu.BtnNoHelmet();
+				menu.BtnNoHelmetGlasses();
+				menu.BtnArrowNext();
+				menu.BtnArrowPrev();
+				Assert.Equal(Color.white, Find<SpriteRenderer>("Bike0/" + rider + "/HeadNoHelmet/glasses").color);
+			}
 		}
 
 		[Fact]
