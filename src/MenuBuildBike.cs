@@ -264,7 +264,7 @@ public class MenuBuildBike : MonoBehaviour
 		else if (chosenCarInd == 28 || chosenCarInd == 29 || chosenCarInd == 24)
 			pos = new Vector3(0, -0.4f, 0);
 
-		GameObject car = null;
+		GameObject car = (GameObject)Instantiate(ResourceBikePrefabs.Instance.listBikes[chosenCarInd], pos, Quaternion.identity);
 
 		passenger = car.transform.GetChild(1).gameObject;
 

@@ -34,6 +34,14 @@ namespace Tests
 			Assert.Equal(1.1f, GameObject.Find("WheelFrontC").transform.localScale.y, 4);
 			Assert.Equal(0.55f, Find<WheelCollider>("WheelColliderFront").radius, 4);
 
+			// A bike it builds is a braked copy of the chosen prefab under activeCar; the prefabs are the first scene's.
+			StartGame();
+			Application.LoadLevel("MenuBuildBike");
+			Frames(1);
+			GameObject bike = Find<MenuBuildBike>("MenuBuildBike").InstantiateCar(3);
+			Assert.Equal("activeCar", bike.transform.parent.name);
+			Assert.Equal(50, bike.transform.Find("WheelColliderFront").GetComponent<WheelCollider>().brakeTorque);
+
 			Application.platform = RuntimePlatform.LinuxPlayer;
 			PlayerPrefs.SetInt("ChosenTrack", 5);
 			foreach (var (key, scene) in new[] { ("b", "MenuSelectTrack"), ("n", "5"), ("c", "MenuPaintBike"), ("v", "MenuPaintDriver") })

@@ -32,7 +32,7 @@ namespace Player
 			return pad;
 		}
 
-		/// <summary>The bike builder: CustomBike's front wheel sprites under child 37, its wheel collider at child 29.</summary>
+		/// <summary>The bike builder: CustomBike's front wheel sprites under child 37, its wheel collider at child 29; activeCar holds a bike it builds.</summary>
 		static void MenuBuildBike()
 		{
 			Transform bike = Obj("CustomBike").transform;
@@ -48,6 +48,7 @@ namespace Player
 				}
 				else Obj("Part" + i, bike);
 			MenuBuildBike menu = Add<MenuBuildBike>("MenuBuildBike");
+			menu.activeCar = Obj("activeCar");
 			menu.gtBtnBack = Pad("gtBtnBack", 10, 10, 100, 60);
 			menu.gtBtnPaintBike = Pad("gtBtnPaintBike", 230, 10, 100, 60);
 			menu.gtBtnHeads = Pad("gtBtnHeads", 350, 10, 100, 60);
