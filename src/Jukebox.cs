@@ -22,16 +22,15 @@ public class Jukebox : MonoBehaviour
 
 	public virtual void Awake ()
 	{		
-		// Runs before the duplicate check, so a second copy may set the static source to whichever
-		// "Jukebox" object Find returns.
-		AudioSourceMenuBackgroundMusic = (AudioSource) GameObject.Find("Jukebox").GetComponent(typeof(AudioSource));
-
 		if (Instance)
 		{
 			DestroyObject(gameObject);
 
 			return;
 		}
+
+		// Only the jukebox that is kept sets the static source, so it never points at a destroyed copy.
+		AudioSourceMenuBackgroundMusic = (AudioSource) GameObject.Find("Jukebox").GetComponent(typeof(AudioSource));
 
         Instance = this;
 		UnityEngine.Object.DontDestroyOnLoad(gameObject);
